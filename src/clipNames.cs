@@ -1,0 +1,51 @@
+/// <summary>
+/// Sound clip ids; size counts the clips and must stay last.
+/// </summary>
+public enum clipNames {
+	minnigunLaunch,
+	minnigunImpact,
+	artSmallLaunch,
+	artSmallImpact,
+	artMedLaunch,
+	artMedImpact,
+	artBigLaunch,
+	artBigImpact,
+	shotgunLaunch,
+	shotgunImpact,
+	tripleBombLaunch,
+	tripleBombImpact,
+	apocLaunch,
+	apocLaunch2,
+	apocImpact,
+	splitLaunch,
+	splitImpact,
+	xrayLaunch,
+	plasmLaunch,
+	kineticLaunch,
+	lavaLaunch,
+	digBombImpact,
+	fanBeamLaunch,
+	nukeLaunch,
+	nukeImpact,
+	flamethrowerLaunch,
+	impulseBombLaunch,
+	impulseBombImpact,
+	digLaunch,
+	undigLaunch,
+	mountainDestroyerLaunch,
+	moabLaunch,
+	moabImpact,
+	recursiveLaunch,
+	recursiveImpact,
+	bonusExplosion,
+	bonusPickup,
+	buttonClick,
+	explPlayer,
+	changeWeapon,
+	buyWeapon,
+	/// <summary>
+	/// Members are implicit, so new clips go before size to keep indexes stable.
+	/// </summary>
+	musicMainTheme,
+	size
+};

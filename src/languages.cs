@@ -1,0 +1,9 @@
+/// <summary>
+/// Supported languages; size counts them.
+/// </summary>
+public enum languages {
+	en,
+	ru,
+
+	size
+};

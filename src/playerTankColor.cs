@@ -1,0 +1,7 @@
+/// <summary>
+/// Gun and body colors packed as uints.
+/// </summary>
+public struct playerTankColor {
+	public uint gunColor;
+	public uint bodyColor;
+}

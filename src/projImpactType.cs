@@ -1,0 +1,8 @@
+/// <summary>
+/// When a projectile's impact event fires.
+/// </summary>
+public enum projImpactType {
+	impact = 0,
+	fall,
+	immediate
+};

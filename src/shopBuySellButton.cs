@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Placed on a shop button; one of the init methods sets the slot index and which shop action a
+/// click sends.
+/// </summary>
+public class shopBuySellButton : MonoBehaviour
+{
+	/// <summary>
+	/// Each init call adds a listener, so calling init twice on one button runs the action twice
+	/// per click.
+	/// </summary>
+	Button button;
+	int i;
+	void setButtonRef()
+	{
+		button = GetComponent<Button>();
+	}
+//===
+	public void initWeaponBuy(int n)
+	{
+		i = n;
+		setButtonRef();
+		button.onClick.AddListener(() => weaponBuyPressed()); 
+	}
+//===
+	public void weaponBuyPressed()
+	{
+		// Buying plays sound 40 first; selling plays nothing here.
+		soundEffects.playSoundByIndex(40);
+		shopUI.weaponBuyPressed(i);
+	}
+//===
+	public void initWeaponSell(int n)
+	{
+		i = n;
+		setButtonRef();
+		button.onClick.AddListener(() => weaponSellPressed()); 
+	}
+//===
+	public void weaponSellPressed()
+	{
+		shopUI.weaponSellPressed(i);
+	}
+//===
+	public void initUpgradeBuy(int n)
+	{
+		i = n;
+		setButtonRef();
+		button.onClick.AddListener(() => upgradeBuyPressed()); 
+	}
+//===
+	public void upgradeBuyPressed()
+	{
+		soundEffects.playSoundByIndex(40);
+		shopUI.upgradeBuyPressed(i);
+	}
+//===
+	public void initUpgradeSell(int n)
+	{
+		i = n;
+		setButtonRef();
+		button.onClick.AddListener(() => upgradeSellPressed()); 
+	}
+//===
+	public void upgradeSellPressed()
+	{
+		shopUI.upgradeSellPressed(i);
+	}
+}
