@@ -53,7 +53,7 @@ public class aboutUI : MonoBehaviour
 	{
 		soundEffects.playButtonClick();
 		hideAboutUI();
-		calcs.currentGameState = calcs.gameState.inMenuUI;
+		calcs.currentGameState = (int)gameStates.mainMenu;
 		mainMenuUI.showmainMenuUI();
 	}
 

@@ -277,7 +277,7 @@ public class hotSeatStartUI : MonoBehaviour
 			if(calcs.playerInfoArray[i].name==null || calcs.playerInfoArray[i].name==string.Empty)
 			{
 				// Runs over all six rows, not just the active player count.
-				calcs.playerInfoArray[i].name=gameStrings.getString(gameStrings.constStrings.player)+i;
+				calcs.playerInfoArray[i].name=gameStrings.getString((int)stringNames.hotSeatName)+i;
 			}
 		}
 	}
@@ -304,16 +304,16 @@ public class hotSeatStartUI : MonoBehaviour
 	
 	public static void refreshTexts()
 	{
-		nPlayersText.text=gameStrings.getString(gameStrings.constStrings.nPlayersText);
-		nBattlesText.text=gameStrings.getString(gameStrings.constStrings.nBattlesText);
-		nCoinsText.text=gameStrings.getString(gameStrings.constStrings.nCoinsText);
-		nCoinsWinText.text=gameStrings.getString(gameStrings.constStrings.nCoinsWinText);
-		nCoinsLoseText.text=gameStrings.getString(gameStrings.constStrings.nCoinsLoseText);
-		tableNameText.text=gameStrings.getString(gameStrings.constStrings.tableNameText);
-		tableColorText.text=gameStrings.getString(gameStrings.constStrings.tableColorText);
-		tableIsAIText.text=gameStrings.getString(gameStrings.constStrings.tableIsAIText);
-		backButtonText.text=gameStrings.getString(gameStrings.constStrings.backButton);
-		startButtonText.text=gameStrings.getString(gameStrings.constStrings.startButton);
+		nPlayersText.text=gameStrings.getString((int)stringNames.hotSeatNPlayers);
+		nBattlesText.text=gameStrings.getString((int)stringNames.hotSeatNBattles);
+		nCoinsText.text=gameStrings.getString((int)stringNames.hotSeatNCoins);
+		nCoinsWinText.text=gameStrings.getString((int)stringNames.hotSeatNCoinsWin);
+		nCoinsLoseText.text=gameStrings.getString((int)stringNames.hotSeatNCoinsLose);
+		tableNameText.text=gameStrings.getString((int)stringNames.hotSeatTableName);
+		tableColorText.text=gameStrings.getString((int)stringNames.hotSeatTableColor);
+		tableIsAIText.text=gameStrings.getString((int)stringNames.hotSeatTableIsAI);
+		backButtonText.text=gameStrings.getString((int)stringNames.hotSeatStartBack);
+		startButtonText.text=gameStrings.getString((int)stringNames.hotSeatStartStart);
 	}
 	
 	public static void refreshAICheckboxes()

@@ -74,16 +74,16 @@ public class inGameOptionsUI : MonoBehaviour
 	
 	public static void refreshAll()
 	{
-		resumeButtonText.text=gameStrings.getString(gameStrings.constStrings.resumeButtonText);
-		optionsButtonText.text=gameStrings.getString(gameStrings.constStrings.optionsButtonText);
-		restartButtonText.text=gameStrings.getString(gameStrings.constStrings.restartButtonText);
-		backToMenuButtonText.text=gameStrings.getString(gameStrings.constStrings.backButtonText);
-		quitButtonText.text=gameStrings.getString(gameStrings.constStrings.quitButtonText);
+		resumeButtonText.text=gameStrings.getString((int)stringNames.inGameMenuResume);
+		optionsButtonText.text=gameStrings.getString((int)stringNames.inGameMenuOptions);
+		restartButtonText.text=gameStrings.getString((int)stringNames.inGameMenuRestart);
+		backToMenuButtonText.text=gameStrings.getString((int)stringNames.inGameMenuBack);
+		quitButtonText.text=gameStrings.getString((int)stringNames.inGameMenuQuit);
 		
 		Debug.Log((gameStates)gameStateSaved);
 		// Restart is only offered when paused from a campaign level, since restartLevelPressed
 		// always restarts the current campaign level.
-		if(gameStateSaved==(int)gameStates.campaignLevel) restartButton.gameObject.SetActive(true);
+		if(gameStateSaved==(int)gameStates.singleplayerGameInProgress) restartButton.gameObject.SetActive(true);
 		else restartButton.gameObject.SetActive(false);
 	}
 //-------------------------------------------------------------------
@@ -119,7 +119,7 @@ public class inGameOptionsUI : MonoBehaviour
 		// The running level is ended before the state is set and the level is started again.
 		calcs.endLevel();
 		
-		calcs.currentGameState=(int)gameStates.campaignLevel;
+		calcs.currentGameState=(int)gameStates.singleplayerGameInProgress;
 		// Restarts the current campaign level by its index in campaignLevelIndexes.
 		calcs.startLevel(calcs.campaignLevelIndexes[calcs.campaignCurrentLevel], 0, 1);
 	}
@@ -149,9 +149,9 @@ public class inGameOptionsUI : MonoBehaviour
 	{
 		
 		//save current game state, but not the options menu state
-		if(calcs.currentGameState!=(int)gameStates.optionsMenu)gameStateSaved=calcs.currentGameState;
+		if(calcs.currentGameState!=(int)gameStates.options)gameStateSaved=calcs.currentGameState;
 		
-		calcs.currentGameState=(int)gameStates.ingameMenu;
+		calcs.currentGameState=(int)gameStates.inGameMenu;
 		calcs.levelIsOn=false;
 		calcs.hideRenderImageAndBG();
 		gameUI.hideGameUI();

@@ -42,7 +42,7 @@ public static class visEffects
         emitters = new particleEmitters[(int)emitterNames.LAST];
         initEmitters();
 
-        atmosphericEmitters = new particleEmitters[(int)atmosphericEmitterNames.LAST];
+        atmosphericEmitters = new particleEmitters[(int)atmosphericEmitterNames.size];
         initAtmosphericEmitters();
 
         vEffects = new visEffect[(int)effectNames.LAST];
@@ -58,7 +58,7 @@ public static class visEffects
         // entry, so any new member of that enum needs its own initEmitter line.
         atmosphericEmitters[(int)atmosphericEmitterNames.snow].initEmitter(Resources.Load<GameObject>("Emitters/Atmospheric/snow"));
 
-        for (int i = 0; i < (int)atmosphericEmitterNames.LAST; i++)
+        for (int i = 0; i < (int)atmosphericEmitterNames.size; i++)
             {
             // Each atmospheric emitter starts at the origin and switched off;
             // turnAtmosphericEmitterOnOff switches it on later.
