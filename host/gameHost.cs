@@ -334,8 +334,22 @@ public class gameHost
 		{
 			Transform child = t.GetChild(i);
 			if(child.gameObject.activeSelf)
-				collect(child, path + "/" + child.name, items, buttons);
+				collect(child, path + "/" + childName(t, i), items, buttons);
 		}
+	}
+
+	/// <summary>
+	/// A child's name in a path; the k-th later sibling of the same name is "name[k]", as
+	/// sceneStandIn.find reads it.
+	/// </summary>
+	static string childName(Transform parent, int i)
+	{
+		string name = parent.GetChild(i).name;
+		int k = 0;
+		for(int j = 0; j < i; j++)
+			if(parent.GetChild(j).name == name)
+				k++;
+		return k == 0 ? name : name + "[" + k + "]";
 	}
 
 	static string pathOf(Transform t)

@@ -50,10 +50,16 @@ namespace UnityEngine
             }
             for (int i = 1; i < parts.Length && t != null; i++)
             {
+                // "name[k]": the k-th later child of that name (the host prints duplicates so).
+                string part = parts[i];
+                int k = 0;
+                int open = part.LastIndexOf('[');
+                if (open > 0 && part.EndsWith("]") && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out k))
+                    part = part.Substring(0, open);
                 Transform next = null;
                 foreach (Transform c in t.children)
                 {
-                    if (c.name == parts[i])
+                    if (c.name == part && k-- == 0)
                     {
                         next = c;
                         break;
