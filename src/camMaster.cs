@@ -45,8 +45,6 @@ public class camMaster : MonoBehaviour {
 	}
 
 	void initPlayerPrefsKeyStrings() {
-		// Index 16 is never assigned here, so it stays null while load and save still use it as
-		// the mouse-control key.
 		playerPrefKeyStrings = new string[17];
 		playerPrefKeyStrings[0] = "Sound volume";
 		playerPrefKeyStrings[1] = "Music volume";
@@ -61,6 +59,7 @@ public class camMaster : MonoBehaviour {
 		playerPrefKeyStrings[10] = "Next weapon";
 		playerPrefKeyStrings[11] = "Previous weapon";
 		playerPrefKeyStrings[15] = "Language";
+		playerPrefKeyStrings[16] = "Mouse control allowed";
 		// Entries 12 to 14 map to controlsData.keys slots 13, 16 and 17, not to consecutive slots.
 		playerPrefKeyStrings[12] = "Joystick shoot";
 		playerPrefKeyStrings[13] = "Joystick next weapon";

@@ -97,8 +97,8 @@ public class gameEndUI : MonoBehaviour {
 
         showSingleBeforeLevelUI ();
 
-        // On the last campaign level there is no next one, so the continue button is hidden.
-        // Nothing here re-enables it, so later screens keep it hidden.
+        // On the last campaign level there is no next one, so the continue button is hidden;
+        // showing the screen shows it again.
         if ((calcs.campaignCurrentLevel + 1) >= calcs.numberOfCampaignLevels) {
             startNewLevelButton.gameObject.SetActive (false);
         }
@@ -126,6 +126,7 @@ public class gameEndUI : MonoBehaviour {
     }
     public static void showSingleBeforeLevelUI () {
         gameEndUICanvasGO.SetActive (true);
+        startNewLevelButton.gameObject.SetActive (true);
     }
 
 

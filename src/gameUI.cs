@@ -227,9 +227,10 @@ public static void showControls()
 {
 controlsF1.text=gameStrings.getString(150);
 controlsInfo.text=string.Empty;
-// Controls 0-17 use strings 96-113 and controlsData.keys 0-17; both must keep this order.
+// Controls 0-17 use controlsData.keys 0-17; the joystick rows 9-17 take the labels 96-104 of their
+// keyboard twins.
 for(int i=0;i<18;i++)
-	{controlsInfo.text+=gameStrings.getString(96+i)+" - "+controlsData.keys[i].ToString(); 
+	{controlsInfo.text+=gameStrings.getString(96+i%9)+" - "+controlsData.keys[i].ToString(); 
 	 // These entries are joined to the next one on the same line with a comma, so 18 bindings take
 	 // 14 lines.
 	 if (i==0 || i==2 || i==5 || i==7) {controlsInfo.text+=", ";}

@@ -175,7 +175,7 @@ public class mainMenuUI : MonoBehaviour
         GPUInfoCaption.text = (gameStrings.getString(31));
         GPUInfoCaption.text += " " + time.ToString() + " - ";
         // Thresholds are checked from slowest down; each band returns so only one text and colour
-        // applies. Bands above 2 and above 1 share string 34 and differ only in colour.
+        // applies. The five bands show strings 32 to 36 in order.
         if(time > 4f)
         {
             GPUInfoText.text    = (gameStrings.getString(32));
@@ -197,12 +197,12 @@ public class mainMenuUI : MonoBehaviour
         }
         if(time > 1f)
 		{
-            GPUInfoText.text    = (gameStrings.getString(34));
+            GPUInfoText.text    = (gameStrings.getString(35));
             GPUInfoImage.color  = Color.blue;
             return;
         }
-        // Times of 1 or less get string 35 and a magenta swatch.
-        GPUInfoText.text    = (gameStrings.getString(35));
+        // Times of 1 or less get string 36 and a magenta swatch.
+        GPUInfoText.text    = (gameStrings.getString(36));
         GPUInfoImage.color  = new Color(1f,  0f, 1f,  1f);
     }
 //========================================
