@@ -12,7 +12,8 @@ public static class Program
 		for(int i = 0; i < args.Length; i++)
 		{
 			levelNames level;
-			if(args[i] == "--editor" && i + 1 < args.Length && Enum.TryParse(args[i + 1], out level))
+			if(args[i] == "--editor" && i + 1 < args.Length && Enum.TryParse(args[i + 1], out level)
+				&& level >= 0 && level < levelNames.size)
 			{
 				editorLevel = args[++i];
 				continue;
