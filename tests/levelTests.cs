@@ -77,8 +77,8 @@ public class levelTests : hostRun
 	{
 		campaign(0);
 		screenView v = look();
-		Assert.Equal("Player", v[nameText]);
-		Assert.Equal("Player's turn", v["inGameUI/currentPlayerName/text"]);
+		Assert.Equal("Player0", v[nameText]);
+		Assert.Equal("Player0's turn", v["inGameUI/currentPlayerName/text"]);
 		Assert.Equal("slider 100 slider 50 slider 100", v[bars + "hp_shield_energy/hp/barSlider"] + " " + v[energyBar] + " " + v[apBar]);
 		Assert.Equal("20  10 3", v[ammo(0)] + " " + v[ammo(1)] + " " + v[ammo(3)] + " " + v[ammo(4)]);
 		Assert.Equal("Artillery small", v[stats + "name/text"]);
@@ -168,7 +168,7 @@ public class levelTests : hostRun
 		Assert.Equal(at, calcs.tankPositions[0]);
 
 		click(pause + "resume");
-		Assert.Equal("Player", look()[nameText]);
+		Assert.Equal("Player0", look()[nameText]);
 		run("key RightArrow 10");
 		Assert.NotEqual(at, calcs.tankPositions[0]);
 
@@ -455,6 +455,29 @@ public class levelTests : hostRun
 		Assert.Equal("slider 103.5", look()[apBar]);
 		run("key Space");
 		Assert.Equal(260f, new Vector2(calcs.shells[0].dirX, calcs.shells[0].dirY + calcs.gravity / 60f).magnitude, 1);
+		noErrors();
+	}
+
+	[Fact]
+	public void sixPlayerBattleStartsWithEveryTank()
+	{
+		hotSeat(6, 1, 2, 3, 4, 5);
+		Assert.Equal(6, calcs.nPlayersInLevel);
+		Assert.Equal("Player1", look()[nameText]);
+		noErrors();
+	}
+
+	[Fact]
+	public void campaignAfterAHotSeatSessionIsPlayedByAHumanTankWithoutUpgrades()
+	{
+		hotSeat(2, 1, 0);
+		calcs.changePlayerStats(0, (int)playerStatNames.actionPoints, 1);
+		run("key Escape");
+		click(pause + "backToMenu", menu + "singleplayer", "singleplayerStart/mainSheet/loadGamePanel/level0",
+			"singleBeforeLevel/buttons/go/button");
+		Assert.Equal("slider 100 slider 0", look()[apBar] + " " + look()[bars + "name_playerStats/ap/barSlider"]);
+		run("key RightArrow 10");
+		Assert.NotEqual("slider 100", look()[apBar]);
 		noErrors();
 	}
 
