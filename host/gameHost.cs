@@ -263,8 +263,8 @@ public class gameHost
 //========================================
 	/// <summary>
 	/// What a player sees: the texts, values and coloured images of the active objects under each
-	/// active root, the active buttons, the music, and the sounds, particle bursts and beams since
-	/// the last call.
+	/// active root, the active buttons, the music, the weather, and the sounds, particle bursts and
+	/// beams since the last call.
 	/// </summary>
 	public string screen()
 	{
@@ -287,6 +287,15 @@ public class gameHost
 		if(holder != null && holder.TryGetComponent(out source) && source.isPlaying && source.clip != null)
 			music.Add(source.clip.name + " volume " + number(source.volume));
 		section(s, "music", music);
+
+		List<string> weather = new List<string>();
+		for(int i = 0; visEffects.atmosphericEmitters != null && i < visEffects.atmosphericEmitters.Length; i++)
+		{
+			ParticleSystem emitter = visEffects.atmosphericEmitters[i].ps;
+			if(emitter != null && emitter.gameObject.activeSelf)
+				weather.Add((atmosphericEmitterNames)i + " falling");
+		}
+		section(s, "weather", weather);
 
 		section(s, "sounds", sceneStandIn.readSounds().ConvertAll(e => e.ToString()));
 		section(s, "particles", sceneStandIn.readBursts().ConvertAll(e => e.ToString()));

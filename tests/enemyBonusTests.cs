@@ -165,17 +165,16 @@ public class enemyBonusTests : hostRun
 	public void snowFallsDuringSnowyLevelsOnly()
 	{
 		playLevel(1, 1);
-		GameObject snow = visEffects.atmosphericEmitters[(int)atmosphericEmitterNames.snow].ps.gameObject;
 		run("frames 10");
-		Assert.True(snow.activeSelf);
+		Assert.Contains("-- weather\nsnow falling\n", host.screen());
 		run("key Escape");
 		click("inGameMenu/mainSheet/buttons/backToMenu");
-		Assert.False(snow.activeSelf);
+		Assert.DoesNotContain("-- weather", host.screen());
 
 		click("mainMenu/mainSheet/buttons/singleplayer", picker + "level0", "singleBeforeLevel/buttons/go/button");
 		run("frames 10");
 		Assert.True(calcs.levelIsOn);
-		Assert.False(snow.activeSelf);
+		Assert.DoesNotContain("-- weather", host.screen());
 		noErrors();
 	}
 
