@@ -378,6 +378,16 @@ public class levelTests : hostRun
 		Assert.Equal(new[] { 30, 40, 50, 80 }, calcs.playerInfoArray.Take(4).Select(p => p.coins));
 		Assert.Equal(2, calcs.remainingHotSeatBattlesNumber);
 		Assert.Equal(new[] { 2, 3, 0, 1 }, calcs.hotSeatPlayersSorted.Take(4));
+
+		// two tanks left and no ammo: a draw
+		click("hotSeatGameEnded/buttons/startButton", "theShop/ok/button", "theShop/ok/button", "theShop/ok/button", "theShop/ok/button");
+		calcs.damageTank(0, 500f);
+		calcs.damageTank(1, 500f);
+		for(int w = 0; w < calcs.numberOfWeapons; w++)
+			weapon(2, w).ammoRemaining = weapon(3, w).ammoRemaining = 0;
+		run("frames 1");
+		Assert.Equal((int)gameStates.afterHotSeatLevel, calcs.currentGameState);
+		Assert.Equal(new[] { 1, 0, 3, 2 }, calcs.playerInfoArray.Take(4).Select(p => p.pointsSoFar));
 		noErrors();
 	}
 
