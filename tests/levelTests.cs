@@ -151,6 +151,10 @@ public class levelTests : hostRun
 		s = host.screen();
 		Assert.Equal("2", new screenView(s)[ammo(9)]);
 		Assert.True(heard(s, "laserLaunch") && shownNear(s, "xray", calcs.toWorld(calcs.tankPositions[0])));
+
+		// with no force the beam still goes along the gun, straight up
+		run("key A 30", "key S 70", "key Space");
+		Assert.Matches(@"xray\(Clone\) from \(-43\d\.\d\d, -4\d\d\.\d\d, 0\.00\) to \(-4[23]\d\.\d\d, 512\.00", host.screen());
 		noErrors();
 	}
 
@@ -512,6 +516,11 @@ public class levelTests : hostRun
 		Assert.Single(calcs.shells);
 		run("frames 4");
 		Assert.Equal(8, calcs.shells.Count(s => s.effectN == (int)effectTypes.apocalipseLaunchMulti));
+		calcs.shells.Clear();
+
+		// fragments of a shell that came down fly up apart
+		blast(effectTypes.splitBombLaunchMulti, 500f, 0f, new Vector2(100f, -300f));
+		Assert.Equal(new[] { 60, 90, 120 }, calcs.shells.Select(s => Mathf.RoundToInt(Mathf.Atan2(s.dirY, s.dirX) * Mathf.Rad2Deg)));
 		calcs.shells.Clear();
 
 		host.screen();
