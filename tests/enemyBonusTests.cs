@@ -238,6 +238,20 @@ public class enemyBonusTests : hostRun
 	}
 
 	[Fact]
+	public void fixedAimTurretHitsTheTankWhereItStarts()
+	{
+		playLevel(2, 2);
+		int turret = Array.FindIndex(calcs.enemies, e => e.hp > 0 && e.typeIndex == (int)enemyTypes.turretStaticLaser);
+		Assert.True(turret >= 0);
+		for(int k = 0; k < calcs.nEnemies; k++)
+			if(k != turret)
+				calcs.enemies[k].hp = 0;
+		run("frames 200");
+		Assert.True(bar(hpBar) < 100f);
+		noErrors();
+	}
+
+	[Fact]
 	public void enemyFiresOnItsCooldownLosesHpAndDiesOnce()
 	{
 		playLevel(0, 0);
