@@ -445,6 +445,18 @@ public class levelTests : hostRun
 		noErrors();
 	}
 
+	[Fact]
+	public void aiAimsABeamLaunchedThroughASetStraight()
+	{
+		hotSeat(2, 1, 1);
+		for(int w = 0; w < calcs.numberOfWeapons; w++)
+			weapon(1, w).ammoRemaining = calcs.playerWeapons[w].mainEffectIndex == (int)effectTypes.fanBeamLaunchSet ? 1 : 0;
+		stat(1).bonuses = 0xF0;
+		run("frames 61");
+		Assert.InRange(calcs.gunAngles[1], 178.5f, 180f);
+		noErrors();
+	}
+
 	void landed()
 	{
 		for(int f = 0; f < 300 && calcs.somethingInFlight(); f++)
