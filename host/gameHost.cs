@@ -263,8 +263,8 @@ public class gameHost
 //========================================
 	/// <summary>
 	/// What a player sees: the texts, values and coloured images of the active objects under each
-	/// active root, the active buttons, the music, the weather, and the sounds, particle bursts and
-	/// beams since the last call.
+	/// active root, the active buttons, the music, the weather, the camera and tanks of a level, and
+	/// the sounds, particle bursts and beams since the last call.
 	/// </summary>
 	public string screen()
 	{
@@ -285,7 +285,7 @@ public class gameHost
 		GameObject holder = sceneStandIn.find("Main Camera/musicHolder");
 		AudioSource source;
 		if(holder != null && holder.TryGetComponent(out source) && source.isPlaying && source.clip != null)
-			music.Add(source.clip.name + " volume " + number(source.volume));
+			music.Add(source.clip.name + " volume " + source.volume.ToString("0.####", CultureInfo.InvariantCulture));
 		section(s, "music", music);
 
 		List<string> weather = new List<string>();
@@ -296,6 +296,17 @@ public class gameHost
 				weather.Add((atmosphericEmitterNames)i + " falling");
 		}
 		section(s, "weather", weather);
+
+		// the level view: the camera and the tanks in it (their art is missing)
+		List<string> view = new List<string>();
+		if(calcs.levelIsOn)
+		{
+			view.Add("camera at " + Camera.main.transform.position + " size " + number(Camera.main.orthographicSize));
+			for(int i = 0; i < calcs.nPlayersInLevel; i++)
+				if(calcs.playerInfoArray[i].isAlive)
+					view.Add(calcs.playerInfoArray[i].name + " tank at " + (Vector3)calcs.toWorld(calcs.tankPositions[i]));
+		}
+		section(s, "level", view);
 
 		section(s, "sounds", sceneStandIn.readSounds().ConvertAll(e => e.ToString()));
 		section(s, "particles", sceneStandIn.readBursts().ConvertAll(e => e.ToString()));
