@@ -530,9 +530,10 @@ public class levelTests : hostRun
 		Assert.Equal(8, calcs.shells.Count(s => s.effectN == (int)effectTypes.apocalipseLaunchMulti));
 		calcs.shells.Clear();
 
-		// fragments of a shell that came down fly up apart
-		blast(effectTypes.splitBombLaunchMulti, 500f, 0f, new Vector2(100f, -300f));
+		// fragments of a shell that came down fly up apart, from outside the tank it hit
+		blast(effectTypes.splitBombLaunchMulti, calcs.tankPositions[0].x, calcs.tankPositions[0].y, new Vector2(100f, -300f));
 		Assert.Equal(new[] { 60, 90, 120 }, calcs.shells.Select(s => Mathf.RoundToInt(Mathf.Atan2(s.dirY, s.dirX) * Mathf.Rad2Deg)));
+		Assert.DoesNotContain(calcs.shells, s => calcs.insideBody(new Vector2(s.posX, s.posY)));
 		calcs.shells.Clear();
 
 		host.screen();
