@@ -151,9 +151,9 @@ public class enemyBonusTests : hostRun
 		click(picker + "level1");
 		Assert.Equal("Level 2: Getting to the bunker", look()[briefing]);
 
+		// the last level, driven through under fire
 		playLevel(20, 20);
-		placeBonus(calcs.bonusCrystal, calcs.tankPositions[0].x + 30f);
-		run("key RightArrow 20");
+		run("key RightArrow 1500");
 		v = look();
 		Assert.Equal("You won! Congratulations!", v[endScreen + "mainSheet/caption/text"]);
 		Assert.False(v.buttons.ContainsKey(endScreen + "buttons/go/button"));
