@@ -45,22 +45,6 @@ public class enemyBonusTests : hostRun
 			calcs.enemies[k].hp = 0;
 	}
 
-	/// <summary>The lines of a screen section ("sounds", "particles", "beams").</summary>
-	static List<string> section(string screen, string name)
-	{
-		List<string> lines = new List<string>();
-		bool inside = false;
-		foreach(string line in screen.Split('\n'))
-		{
-			string l = line.TrimEnd('\r');
-			if(l.StartsWith("-- ") || l.StartsWith("=="))
-				inside = l == "-- " + name;
-			else if(inside)
-				lines.Add(l);
-		}
-		return lines;
-	}
-
 	/// <summary>Runs n frames one by one; the frames (1..n) whose section has a line starting with text.</summary>
 	List<int> framesShowing(int n, string name, string text)
 	{
@@ -69,7 +53,7 @@ public class enemyBonusTests : hostRun
 		for(int i = 1; i <= n; i++)
 		{
 			run("frames 1");
-			if(section(host.screen(), name).Exists(l => l.StartsWith(text)))
+			if(new screenView(host.screen()).section(name).Exists(l => l.StartsWith(text)))
 				frames.Add(i);
 		}
 		return frames;
@@ -87,7 +71,7 @@ public class enemyBonusTests : hostRun
 		playLevel(0, 0);
 		Vector2 flyer = calcs.enemyPositions[0], ground = calcs.enemyPositions[1];
 		run("frames 190");
-		Assert.NotEmpty(section(host.screen(), "beams"));
+		Assert.NotEmpty(new screenView(host.screen()).section("beams"));
 		Assert.True(bar(hpBar) < 100f);
 		Assert.NotEqual(flyer, calcs.enemyPositions[0]);
 		Assert.True(calcs.enemyPositions[1].x < ground.x);
@@ -97,8 +81,8 @@ public class enemyBonusTests : hostRun
 		calcs.enemies[1].hp = 1;
 		run("key D 30", "key Space", "frames 40");
 		string s = host.screen();
-		Assert.Single(section(s, "particles"), l => l.StartsWith(deathBurst));
-		Assert.Contains(section(s, "sounds"), l => l.StartsWith("explBig "));
+		Assert.Single(new screenView(s).section("particles"), l => l.StartsWith(deathBurst));
+		Assert.Contains(new screenView(s).section("sounds"), l => l.StartsWith("explBig "));
 
 		calcs.playerStatsArray[0].tankHp = 1f;
 		run("frames 150");
@@ -263,7 +247,7 @@ public class enemyBonusTests : hostRun
 
 		calcs.enemies[1].hp = 5;
 		run("key Space", "frames 40");
-		Assert.Single(section(host.screen(), "particles"), l => l.StartsWith(deathBurst));
+		Assert.Single(new screenView(host.screen()).section("particles"), l => l.StartsWith(deathBurst));
 		Vector2 wreck = calcs.enemyPositions[1];
 		int timer = calcs.enemies[1].attackTimer;
 

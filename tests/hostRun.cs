@@ -8,13 +8,13 @@ using Xunit;
 
 /// <summary>
 /// What the screen shows, read from gameHost.screen(): texts and values by path, buttons by path
-/// (true when interactable), the music playing.
+/// (true when interactable), and the lines of each section (music, sounds, particles, beams...).
 /// </summary>
 public class screenView
 {
 	public readonly Dictionary<string, string> items = new Dictionary<string, string>();
 	public readonly Dictionary<string, bool> buttons = new Dictionary<string, bool>();
-	public readonly List<string> music = new List<string>();
+	readonly Dictionary<string, List<string>> sections = new Dictionary<string, List<string>>();
 
 	public screenView(string screen)
 	{
@@ -23,16 +23,26 @@ public class screenView
 		{
 			string l = line.TrimEnd('\r');
 			if(l.StartsWith("-- "))
+			{
 				section = l.Substring(3);
+				sections[section] = new List<string>();
+			}
 			else if(l.Length == 0 || l.StartsWith("=="))
 				continue;
 			else if(section == "buttons")
 				buttons[l.Replace(" (not interactable)", "")] = !l.EndsWith(" (not interactable)");
-			else if(section == "music")
-				music.Add(l);
-			else if(section != "sounds" && section != "particles" && section != "beams" && l.Contains(": "))
+			else if(section == "music" || section == "sounds" || section == "particles" || section == "beams")
+				sections[section].Add(l);
+			else if(l.Contains(": "))
 				items[l.Substring(0, l.IndexOf(": "))] = l.Substring(l.IndexOf(": ") + 2);
 		}
+	}
+
+	/// <summary>The lines of a section ("music", "sounds", "particles", "beams"); empty when it is not shown.</summary>
+	public List<string> section(string name)
+	{
+		List<string> lines;
+		return sections.TryGetValue(name, out lines) ? lines : new List<string>();
 	}
 
 	/// <summary>The text or value shown at path; null when it is not on the screen.</summary>

@@ -56,18 +56,14 @@ public class levelTests : hostRun
 		run("key A 30", "key S 48", "key Space", "frames 60");
 	}
 
-	static string[] events(string screen)
-	{
-		return screen.Split('\n').SkipWhile(l => !l.StartsWith("-- sounds") && !l.StartsWith("-- particles")).ToArray();
-	}
-
-	static bool heard(string screen, string clip) { return events(screen).Any(l => l.StartsWith(clip + " volume")); }
+	static bool heard(string screen, string clip) { return new screenView(screen).section("sounds").Any(l => l.StartsWith(clip + " volume")); }
 
 	/// <summary>Whether a particle burst or a beam named name... starts within r of the world point.</summary>
 	static bool shownNear(string screen, string name, Vector3 at, float r = 20f)
 	{
 		Func<Group, float> f = g => float.Parse(g.Value, CultureInfo.InvariantCulture);
-		return events(screen).Where(l => l.StartsWith(name)).Select(l => Regex.Match(l, @"(at|from) \(([-.\d]+), ([-.\d]+)"))
+		screenView v = new screenView(screen);
+		return v.section("particles").Concat(v.section("beams")).Where(l => l.StartsWith(name)).Select(l => Regex.Match(l, @"(at|from) \(([-.\d]+), ([-.\d]+)"))
 			.Any(m => m.Success && Vector2.Distance(new Vector2(f(m.Groups[2]), f(m.Groups[3])), at) < r);
 	}
 

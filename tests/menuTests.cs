@@ -49,7 +49,7 @@ public class menuTests : hostRun
 		}
 		Assert.Equal("Click to test gpu", v["mainMenu/info/button/text"]);
 		Assert.True(v.buttons["mainMenu/info/button"]);
-		Assert.StartsWith("mainTheme ", Assert.Single(v.music));
+		Assert.StartsWith("mainTheme ", Assert.Single(v.section("music")));
 		noErrors();
 	}
 
