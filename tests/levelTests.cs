@@ -503,6 +503,18 @@ public class levelTests : hostRun
 		noErrors();
 	}
 
+	[Fact]
+	public void theCampaignNameLeavesTheHotSeatSetupToNamePlayersInItsLanguage()
+	{
+		campaign(0);
+		run("key Escape");
+		click(pause + "backToMenu", menu + "options");
+		set("optionsCanvas/mainSheet/language/dropdown", 1);
+		click("optionsCanvas/ok/button", menu + "hotSeat", "hotSeatStart/buttons/backAndStart/startButton");
+		Assert.Equal("Игрок0 в магазине", look()["theShop/capAndShops/cap/text"]);
+		noErrors();
+	}
+
 	static void blast(effectTypes e, float x, float y, Vector2 dir)
 	{
 		calcs.queueEffect((int)e, new Vector2(x, y), dir, 500f);
