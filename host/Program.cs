@@ -13,7 +13,7 @@ public static class Program
 		{
 			levelNames level;
 			if(args[i] == "--editor" && i + 1 < args.Length && Enum.TryParse(args[i + 1], out level)
-				&& level >= 0 && level < levelNames.size)
+				&& level.ToString() == args[i + 1] && level < levelNames.size)
 			{
 				editorLevel = args[++i];
 				continue;

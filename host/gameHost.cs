@@ -134,7 +134,8 @@ public class gameHost
 
 	void set(string rest)
 	{
-		string path = rest.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries)[0];
+		string[] words = rest.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+		string path = words.Length > 0 ? words[0] : string.Empty;
 		string value = rest.Length > 0 ? rest.Substring(path.Length).Trim() : string.Empty;
 		if(path.Length == 0)
 		{
@@ -197,6 +198,7 @@ public class gameHost
 		KeyCode k;
 		int n = 1;
 		if(words.Length < 2 || words.Length > 3 || !Enum.TryParse(words[1], true, out k)
+			|| !Enum.IsDefined(k) || !string.Equals(k.ToString(), words[1], StringComparison.OrdinalIgnoreCase)
 			|| (words.Length == 3 && (!int.TryParse(words[2], out n) || n < 1)))
 		{
 			output.WriteLine("error: usage: key KEYNAME [FRAMES] (a KeyCode name, e.g. Space, LeftArrow, Escape, F1)");
