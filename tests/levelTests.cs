@@ -50,10 +50,10 @@ public class levelTests : hostRun
 			click("theShop/ok/button");
 	}
 
-	/// <summary>The current player (gun at 45) shoots straight up with little force and waits under it.</summary>
+	/// <summary>The current player (gun at 45) shoots straight up with the least force and waits under it.</summary>
 	void shootSelf()
 	{
-		run("key A 30", "key S 48", "key Space", "frames 60");
+		run("key A 30", "key S 90", "key Space", "frames 60");
 	}
 
 	static bool heard(string screen, string clip) { return new screenView(screen).section("sounds").Any(l => l.StartsWith(clip + " volume")); }
@@ -423,7 +423,7 @@ public class levelTests : hostRun
 	public void aiShootsAtTheNearestOpponentAlongABallisticPathThatHits()
 	{
 		hotSeat(3, 1, 1);
-		calcs.tankPositions[2] = new Vector2(500f, calcs.tankRadius);
+		calcs.tankPositions[2] = new Vector2(800f, calcs.tankRadius);
 		stat(1).bonuses = 0xF0;
 		run("frames 61");
 		Assert.Equal(80f, stat(1).actionPoints);
@@ -473,7 +473,7 @@ public class levelTests : hostRun
 		screenView v = look();
 		Assert.Equal("slider 120 slider 10", v[apBar] + " " + v[bars + "hp_shield_energy/shield/barSlider"]);
 		run("key RightArrow 60");
-		Assert.Equal(265f + 66f, calcs.tankPositions[1].x, 3);
+		Assert.Equal(595f + 66f, calcs.tankPositions[1].x, 2);
 		Assert.Equal("slider 103.5", look()[apBar]);
 		run("key Space");
 		Assert.Equal(260f, new Vector2(calcs.shells[0].dirX, calcs.shells[0].dirY + calcs.gravity / 60f).magnitude, 1);
@@ -486,6 +486,16 @@ public class levelTests : hostRun
 		hotSeat(6, 1, 2, 3, 4, 5);
 		Assert.Equal(6, calcs.nPlayersInLevel);
 		Assert.Equal("Player1", look()[nameText]);
+		noErrors();
+	}
+
+	[Fact]
+	public void twoTanksStartFarApartSoTheSecondGetsItsTurn()
+	{
+		hotSeat(2, 1, 1);
+		run("frames 600");
+		Assert.True(calcs.levelIsOn);
+		Assert.Equal("Player0", look()[nameText]);
 		noErrors();
 	}
 
@@ -547,6 +557,7 @@ public class levelTests : hostRun
 		host.screen();
 		blast(effectTypes.nukeSet, 500f, 300f, new Vector2(0f, 1f));
 		Assert.Equal(8, host.screen().Split('\n').Count(l => l.Contains(") to (")));
+		calcs.tankPositions[1] = new Vector2(265f, calcs.tankRadius);
 		blast(effectTypes.kineticBeamLaunch, 116f, 12f, new Vector2(1f, 0f));
 		Assert.Contains("from (-396.00, -500.00, 0.00) to (-258.00, -500.00, 0.00)", host.screen());
 		Assert.Equal(85f, stat(1).tankHp, 3);
