@@ -198,7 +198,7 @@ public class gameHost
 		KeyCode k;
 		int n = 1;
 		if(words.Length < 2 || words.Length > 3 || !Enum.TryParse(words[1], true, out k)
-			|| !Enum.IsDefined(k) || !string.Equals(k.ToString(), words[1], StringComparison.OrdinalIgnoreCase)
+			|| !string.Equals(Enum.GetName(k), words[1], StringComparison.OrdinalIgnoreCase)
 			|| (words.Length == 3 && (!int.TryParse(words[2], out n) || n < 1)))
 		{
 			output.WriteLine("error: usage: key KEYNAME [FRAMES] (a KeyCode name, e.g. Space, LeftArrow, Escape, F1)");
