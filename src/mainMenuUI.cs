@@ -173,7 +173,7 @@ public class mainMenuUI : MonoBehaviour
         time = 0.2f*((int)(time*200f));
 
         GPUInfoCaption.text = (gameStrings.getString(31));
-        GPUInfoCaption.text += " " + time.ToString() + " - ";
+        GPUInfoCaption.text += " " + time.ToString("G7") + " - ";
         // Thresholds are checked from slowest down; each band returns so only one text and colour
         // applies. The five bands show strings 32 to 36 in order.
         if(time > 4f)

@@ -300,15 +300,17 @@ public class editorGpuSlipTests : hostRun
 	}
 
 	[Fact]
-	public void eachGpuBandShowsItsOwnText()
+	public void eachGpuBandShowsItsOwnTextAndItsTimeInStepsOfAFifth()
 	{
 		start();
 		float[] times = { 0.2f, 0.09f, 0.067f, 0.042f, 0.01f };
 		string[] texts = { "weaker than optimal", "good enough", "good", "perfect", "supercomputer" };
+		string[] steps = { "8", "3.6", "2.6", "1.6", "0.4" };
 		Color[] colours = new Color[5];
 		for(int b = 0; b < 5; b++)
 		{
 			mainMenuUI.updateGPUInfo(times[b]);
+			Assert.Equal("You videocard performance is: " + steps[b] + " - ", mainMenuUI.GPUInfoCaption.text);
 			Assert.Equal(texts[b], mainMenuUI.GPUInfoText.text);
 			colours[b] = mainMenuUI.GPUInfoImage.color;
 		}
