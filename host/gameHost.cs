@@ -336,7 +336,7 @@ public class gameHost
 		InputField inputField;
 		Image image;
 		Button button;
-		if(go.TryGetComponent(out text) && text.text.Length > 0)
+		if(go.TryGetComponent(out text) && text.text.Length > 0 && text.color.a > 0f)
 			items.Add(path + ": " + text.text.Replace("\r", "").Replace("\n", " | "));
 		if(go.TryGetComponent(out slider))
 			items.Add(path + ": slider " + number(slider.value));

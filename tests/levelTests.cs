@@ -92,6 +92,8 @@ public class levelTests : hostRun
 		calcs.tankPositions[0] = new Vector2(900f, calcs.tankRadius);
 		run("frames 180");
 		Assert.True(Camera.main.transform.position.x > 200f);
+		run("frames 5");
+		Assert.Null(look()["inGameUI/currentPlayerName/text"]);
 
 		run("wheel 1");
 		Assert.Equal(124f, Camera.main.orthographicSize);
