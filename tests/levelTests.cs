@@ -516,9 +516,13 @@ public class levelTests : hostRun
 	}
 
 	[Fact]
-	public void theCampaignNameLeavesTheHotSeatSetupToNamePlayersInItsLanguage()
+	public void emptyNamesAreFilledInTheLanguageOfTheSessionThatUsesThem()
 	{
 		campaign(0);
+		run("key Escape");
+		click(pause + "backToMenu", menu + "hotSeat", "hotSeatStart/buttons/backAndStart/startButton");
+		Assert.Equal("Player0 is shopping", look()["theShop/capAndShops/cap/text"]);
+		click("theShop/ok/button", "theShop/ok/button");
 		run("key Escape");
 		click(pause + "backToMenu", menu + "options");
 		set("optionsCanvas/mainSheet/language/dropdown", 1);
