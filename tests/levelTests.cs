@@ -329,6 +329,14 @@ public class levelTests : hostRun
 		stat(1).currentWeapon = 0;
 		run("key Space");
 		Assert.Equal("0 5 100 0", state());
+
+		// the last round of the last weapon: it stays chosen, and the weapon info shows it empty
+		for(int w = 0; w < calcs.numberOfWeapons; w++)
+			weapon(1, w).ammoRemaining = w == 1 ? 1 : 0;
+		run("key KeypadPlus", "key Space", "frames 300");
+		screenView v = new screenView(host.screen());
+		Assert.Equal("0 0 70 1", state());
+		Assert.Equal(gameStrings.getString(1) + " 0", v[stats + "name/text"] + " " + v[bars + "weapon_ap/weaponStats/icon/ammo"]);
 		noErrors();
 	}
 
