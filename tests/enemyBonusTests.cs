@@ -266,8 +266,9 @@ public class enemyBonusTests : hostRun
 		playLevel(0, 0);
 		// set-up: a bonus where the opening shot (45 degrees, half force) lands
 		placeBonus(calcs.bonusStatsFirst + (int)playerStatNames.heal, 422f);
+		int count = calcs.bonuses.Count;
 		run("key Space", "frames 150");
-		Assert.Equal(4, calcs.bonuses.Count);
+		Assert.Equal(count - 1, calcs.bonuses.Count);
 		Assert.Equal((int)gameStates.singleplayerGameInProgress, calcs.currentGameState);
 
 		placeBonus(calcs.bonusCrystal, 422f);
