@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -57,7 +56,6 @@ namespace UnityEngine
             Object o;
             if (t == typeof(GameObject)) o = new GameObject(n, false);
             else if (t == typeof(Texture2D)) o = new Texture2D(1, 1);
-            else if (t == typeof(TextAsset)) o = new TextAsset(File.ReadAllBytes(file));
             else o = (Object)Activator.CreateInstance(t, true);
             o.name = n;
             return o;
@@ -75,25 +73,9 @@ namespace UnityEngine
         internal Sprite() { }
     }
 
-    public class TextAsset : Object
-    {
-        readonly byte[] m_Bytes;
-
-        internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
-
-        public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
-        public byte[] bytes { get { return m_Bytes; } }
-    }
-
     public class Material : Object
     {
         internal Material() { }
-
-        public Material(Material source)
-        {
-            mainTextureOffset = source.mainTextureOffset;
-            name = source.name;
-        }
 
         public Vector2 mainTextureOffset { get; set; }
     }
@@ -114,7 +96,6 @@ namespace UnityEngine
 
         // Coordinates outside the texture wrap around (Unity's default wrap mode, Repeat).
         public void SetPixel(int x, int y, Color color) { m_Pixels[index(x, y)] = color; }
-        public Color GetPixel(int x, int y) { return m_Pixels[index(x, y)]; }
 
         public void Apply() { }
 

@@ -110,12 +110,6 @@ namespace UnityEngine
             Save();
         }
 
-        public static bool HasKey(string key)
-        {
-            load(false);
-            return key != null && (ints.ContainsKey(key) || floats.ContainsKey(key));
-        }
-
         public static void DeleteAll()
         {
             load(false);

@@ -21,7 +21,6 @@ namespace UnityEngine
 
         public static bool anyKey { get { return held.Count > 0; } }
 
-        public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
 

@@ -44,8 +44,6 @@ namespace UnityEngine
 
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-
         // Halves go to the even neighbour, as in Unity: 0.5 -> 0, 1.5 -> 2, 2.5 -> 2.
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
@@ -76,7 +74,6 @@ namespace UnityEngine
         }
 
         public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-        public static float Dot(Vector2 lhs, Vector2 rhs) { return lhs.x * rhs.x + lhs.y * rhs.y; }
 
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
         {
@@ -132,7 +129,6 @@ namespace UnityEngine
         }
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static float Dot(Vector3 lhs, Vector3 rhs) { return lhs.x * rhs.x + lhs.y * rhs.y + lhs.z * rhs.z; }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
@@ -200,26 +196,6 @@ namespace UnityEngine
                 (float)(sy * cx * cz - cy * sx * sz),
                 (float)(cy * cx * sz - sy * sx * cz),
                 (float)(cy * cx * cz + sy * sx * sz));
-        }
-
-        // Degrees in 0..360, the inverse of Euler.
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                double ex = Math.Asin(Math.Clamp(2.0 * (w * x - y * z), -1.0, 1.0));
-                double ey = Math.Atan2(2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y));
-                double ez = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
-                return new Vector3(to360(ex), to360(ey), to360(ez));
-            }
-        }
-
-        static float to360(double radians)
-        {
-            double d = radians * 180.0 / Math.PI;
-            d %= 360.0;
-            if (d < 0.0) d += 360.0;
-            return (float)d;
         }
 
         public static Vector3 operator *(Quaternion r, Vector3 p)

@@ -167,8 +167,6 @@ namespace UnityEngine
             else sceneStandIn.rootList.Add(gameObject);
         }
 
-        public void SetParent(Transform p, bool worldPositionStays) { SetParent(p); }
-
         // Children up to index are created, unnamed, when fewer exist.
         public Transform GetChild(int index)
         {
