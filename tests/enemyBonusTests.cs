@@ -53,7 +53,7 @@ public class enemyBonusTests : hostRun
 		for(int i = 1; i <= n; i++)
 		{
 			run("frames 1");
-			if(new screenView(host.screen()).section(name).Exists(l => l.StartsWith(text)))
+			if(look().section(name).Exists(l => l.StartsWith(text)))
 				frames.Add(i);
 		}
 		return frames;
@@ -71,7 +71,7 @@ public class enemyBonusTests : hostRun
 		playLevel(0, 0);
 		Vector2 flyer = calcs.enemyPositions[0], ground = calcs.enemyPositions[1];
 		run("frames 190");
-		Assert.NotEmpty(new screenView(host.screen()).section("beams"));
+		Assert.NotEmpty(look().section("beams"));
 		Assert.True(bar(hpBar) < 100f);
 		Assert.NotEqual(flyer, calcs.enemyPositions[0]);
 		Assert.True(calcs.enemyPositions[1].x < ground.x);
@@ -247,7 +247,7 @@ public class enemyBonusTests : hostRun
 
 		calcs.enemies[1].hp = 5;
 		run("key Space", "frames 40");
-		Assert.Single(new screenView(host.screen()).section("particles"), l => l.StartsWith(deathBurst));
+		Assert.Single(look().section("particles"), l => l.StartsWith(deathBurst));
 		Vector2 wreck = calcs.enemyPositions[1];
 		int timer = calcs.enemies[1].attackTimer;
 

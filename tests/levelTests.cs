@@ -334,7 +334,7 @@ public class levelTests : hostRun
 		for(int w = 0; w < calcs.numberOfWeapons; w++)
 			weapon(1, w).ammoRemaining = w == 1 ? 1 : 0;
 		run("key KeypadPlus", "key Space", "frames 300");
-		screenView v = new screenView(host.screen());
+		screenView v = look();
 		Assert.Equal("0 0 70 1", state());
 		Assert.Equal(gameStrings.getString(1) + " 0", v[stats + "name/text"] + " " + v[bars + "weapon_ap/weaponStats/icon/ammo"]);
 		noErrors();
