@@ -97,7 +97,8 @@ namespace UnityEngine
             return c;
         }
 
-        // "a/b/c": from the root named a down; every missing object on the path is created.
+        // "a/b/c": from the root named a down; every missing object on the path is created. As Unity's,
+        // it finds active objects only: a hidden one, or one under a hidden parent, gives null.
         public static GameObject Find(string name)
         {
             string[] parts = name.Split('/', StringSplitOptions.RemoveEmptyEntries);
@@ -115,7 +116,7 @@ namespace UnityEngine
             Transform t = root.transform;
             for (int i = 1; i < parts.Length; i++)
                 t = t.findOrCreateChild(parts[i]);
-            return t.gameObject;
+            return t.gameObject.activeInHierarchy ? t.gameObject : null;
         }
     }
 
