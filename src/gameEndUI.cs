@@ -113,7 +113,7 @@ public class gameEndUI : MonoBehaviour {
         showSingleBeforeLevelUI ();
     }
     public static void showHotSeatWinner () {
-        captionText.text = gameStrings.getString (143);
+        captionText.text = gameStrings.getString (143).Replace (gameStrings.getString ((int)stringNames.hotSeatName) + 1, calcs.playerInfoArray [calcs.hotSeatPlayersSorted [0]].name);
         descriptionText.text = gameStrings.getString (144);
         startNewLevelButtonText.text = gameStrings.getString (146);
         backToMenuButtonText.text = gameStrings.getString (145);

@@ -248,6 +248,24 @@ public class levelTests : hostRun
 		noErrors();
 	}
 
+	[Fact]
+	public void seriesWinnerScreenNamesThePlayerOnTop()
+	{
+		start();
+		Random.InitState(3);
+		click(menu + "hotSeat");
+		set("hotSeatStart/mainSheet/nPlayers/slider", 2);
+		set("hotSeatStart/mainSheet/nBattles/slider", 1);
+		set("hotSeatStart/mainSheet/playerStats/playerInfo0/playerNameInput", "Alice");
+		set("hotSeatStart/mainSheet/playerStats/playerInfo1/playerNameInput", "Bob");
+		click("hotSeatStart/buttons/backAndStart/startButton", "theShop/ok/button", "theShop/ok/button");
+		Assert.Equal("Bob", look()[nameText]);
+		stat(1).tankHp = 5f;
+		shootSelf();
+		Assert.Equal("Alice is the winner", look()["singleLevelEnd/mainSheet/caption/text"]);
+		noErrors();
+	}
+
 //========================================
 	[Fact]
 	public void damageFallsOffToTheBodysEdgeAndTheShieldTakesItFirst()
