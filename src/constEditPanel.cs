@@ -155,9 +155,9 @@ public class constEditPanel : MonoBehaviour {
 		curves.timeLength.text = Mathf.RoundToInt(curves.sliderTimeLength.value).ToString();
 
 		// Displays the value rounded to two decimals.
-		specs.pushForce.text = (0.01f*Mathf.RoundToInt(100f*specs.sliderPushForce.value)).ToString("0.##");
-		specs.safeStretch.text = (0.01f*Mathf.RoundToInt(100f*specs.sliderSafeStretch.value)).ToString("0.##");
-		specs.hpLoosing.text = (0.01f*Mathf.RoundToInt(100f*specs.sliderHpLoosing.value)).ToString("0.##");
+		specs.pushForce.text = (Mathf.RoundToInt(100f*specs.sliderPushForce.value)/100f).ToString("G7");
+		specs.safeStretch.text = (Mathf.RoundToInt(100f*specs.sliderSafeStretch.value)/100f).ToString("G7");
+		specs.hpLoosing.text = (Mathf.RoundToInt(100f*specs.sliderHpLoosing.value)/100f).ToString("G7");
 		specs.visible.text = Mathf.RoundToInt(specs.sliderVisible.value).ToString();
 	}
 

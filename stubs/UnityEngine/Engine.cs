@@ -76,8 +76,6 @@ namespace UnityEngine
         static readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         static bool loaded;
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-
         public static int GetInt(string key, int defaultValue)
         {
             load(false);
@@ -92,8 +90,6 @@ namespace UnityEngine
             ints[key] = value;
             Save();
         }
-
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
 
         public static float GetFloat(string key, float defaultValue)
         {

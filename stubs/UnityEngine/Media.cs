@@ -15,8 +15,6 @@ namespace UnityEngine
         public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
 
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             if (clip == null) return;

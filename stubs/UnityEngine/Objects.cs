@@ -24,8 +24,6 @@ namespace UnityEngine
 
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-        public static Object Instantiate(Object original) { return instanceCopier.copy(original); }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)instanceCopier.copy(original); }
     }
 
@@ -34,8 +32,6 @@ namespace UnityEngine
     {
         readonly List<Component> m_Components = new List<Component>();
         bool m_Active = true;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 
@@ -129,8 +125,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObjectRef.transform; } }
 
         public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
-
-        public bool TryGetComponent<T>(out T component) { return gameObjectRef.TryGetComponent(out component); }
     }
 
     public class Behaviour : Component
