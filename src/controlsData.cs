@@ -104,10 +104,9 @@ public class controlsData : MonoBehaviour {
                         break;
                     }
                 }
-                // Scans the joystick 1 button codes. If the first loop already rebound,
-                // currentKeyToChange is -1 by now. The index check in the outer if is not repeated
-                // here, so this loop must not run when it is -1.
-                for (int i = 350; i < 369; i++) {
+                // Scans the joystick 1 button codes, unless the first loop already rebound and
+                // currentKeyToChange is -1 by now.
+                for (int i = 350; i < 369 && currentKeyToChange > -1; i++) {
                     if (Input.GetKeyDown((KeyCode)i)) {
                         if (i != 27) { keys[currentKeyToChange] = (KeyCode)i; }
 

@@ -248,7 +248,7 @@ public class soundEffects : MonoBehaviour
 		if(musicIsPlaying)
 		{
 			if(temporaryVolume < 1.0f)
-				temporaryVolume += 0.5f*Time.deltaTime;
+				temporaryVolume = Mathf.Min(temporaryVolume + 0.5f*Time.deltaTime, 1.0f);
 		}
 		else
 		{

@@ -301,7 +301,7 @@ public struct laserTypeClustersStruct //for a same type of laser
 	public float widthEndMultiplier;
 
 	public int currentController;
-	const int maxNumberOfLaserLines = 20;
+	public const int maxNumberOfLaserLines = 20;
 	public laserVisTimedLineObject[] laserTimedLines;
 
 	public void init()
@@ -359,8 +359,8 @@ public struct laserMainGoverner
 	public void init(int numberOfLaserEffects)
 	{
 		laserTypeCluster = new laserTypeClustersStruct[numberOfLaserEffects];
-		// Up to 32 entries, with no bounds check in addActiveLaser.
-		activeLasers = new Vector2[32];
+		// One entry per line of every cluster, so addActiveLaser always has room.
+		activeLasers = new Vector2[numberOfLaserEffects * laserTypeClustersStruct.maxNumberOfLaserLines];
 		nActiveLasers = 0;
 
 		for(int i = 0; i < laserTypeCluster.Length; i++)

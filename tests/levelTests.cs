@@ -153,6 +153,16 @@ public class levelTests : hostRun
 		// with no force the beam still goes along the gun, straight up
 		run("key A 30", "key S 70", "key Space");
 		Assert.Matches(@"xray\(Clone\) from \(-43\d\.\d\d, -4\d\d\.\d\d, 0\.00\) to \(-4[23]\d\.\d\d, 512\.00", host.screen());
+
+		// two beam types with all their lines on at once, once the last beam is gone
+		run("frames 30");
+		look();
+		for(int i = 0; i < 20; i++)
+		{
+			visEffects.visualizeLaser(calcs.effectVisuals[(int)effectTypes.xrayLaserLaunch], Vector3.zero, new Vector3(0f, 9f, 0f));
+			visEffects.visualizeLaser(calcs.effectVisuals[(int)effectTypes.plasmaBeamLaunch], Vector3.zero, new Vector3(0f, 9f, 0f));
+		}
+		Assert.Equal(40, look().section("beams").Count);
 		noErrors();
 	}
 

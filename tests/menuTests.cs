@@ -83,6 +83,9 @@ public class menuTests : hostRun
 		string[] russian = { "Кампания", "Бой с друзьями", "Настройки", "Об игре", "Распрощаться" };
 		for(int i = 0; i < menuButtons.Length; i++)
 			Assert.Equal(russian[i], look()[menu + menuButtons[i] + "/text"]);
+		// the music fades in again up to the chosen volume, not past it
+		run("frames 130");
+		Assert.Equal("mainTheme volume 0.1", Assert.Single(look().section("music")));
 
 		start();
 		Assert.Equal("Настройки", look()[menu + "options/text"]);
