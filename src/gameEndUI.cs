@@ -46,7 +46,7 @@ public class gameEndUI : MonoBehaviour {
         backToMenuButtonText = GameObject.Find("singleLevelEnd/buttons/back/button/text").GetComponent<Text>();
 
 
-        hideSingleBeforeLevelUI();
+        hideGameEndUI();
     }   
 
     /// <summary>
@@ -56,7 +56,7 @@ public class gameEndUI : MonoBehaviour {
     /// </summary>
     public static void startNewLevelPressed () {
         soundEffects.playButtonClick ();
-        hideSingleBeforeLevelUI ();
+        hideGameEndUI ();
 
         if (calcs.currentGameState == 12) {
             calcs.currentGameState = 8;
@@ -72,7 +72,7 @@ public class gameEndUI : MonoBehaviour {
 
     public static void backPressed () {
         soundEffects.playButtonClick ();
-        hideSingleBeforeLevelUI ();
+        hideGameEndUI ();
         calcs.currentGameState = 0;
         mainMenuUI.showmainMenuUI ();
     }
@@ -95,7 +95,7 @@ public class gameEndUI : MonoBehaviour {
         startNewLevelButtonText.text = gameStrings.getString (138);
         backToMenuButtonText.text = gameStrings.getString (137);
 
-        showSingleBeforeLevelUI ();
+        showGameEndUI ();
 
         // On the last campaign level there is no next one, so the continue button is hidden;
         // showing the screen shows it again.
@@ -110,7 +110,7 @@ public class gameEndUI : MonoBehaviour {
         startNewLevelButtonText.text = gameStrings.getString (142);
         backToMenuButtonText.text = gameStrings.getString (141);
 
-        showSingleBeforeLevelUI ();
+        showGameEndUI ();
     }
     public static void showHotSeatWinner () {
         captionText.text = gameStrings.getString (143).Replace (gameStrings.getString ((int)stringNames.hotSeatName) + 1, calcs.playerInfoArray [calcs.hotSeatPlayersSorted [0]].name);
@@ -118,13 +118,13 @@ public class gameEndUI : MonoBehaviour {
         startNewLevelButtonText.text = gameStrings.getString (146);
         backToMenuButtonText.text = gameStrings.getString (145);
 
-        showSingleBeforeLevelUI ();
+        showGameEndUI ();
     }
 
-    public static void hideSingleBeforeLevelUI () {
+    public static void hideGameEndUI () {
         gameEndUICanvasGO.SetActive (false);
     }
-    public static void showSingleBeforeLevelUI () {
+    public static void showGameEndUI () {
         gameEndUICanvasGO.SetActive (true);
         startNewLevelButton.gameObject.SetActive (true);
     }
