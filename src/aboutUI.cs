@@ -40,11 +40,11 @@ public class aboutUI : MonoBehaviour
 
 	public static void refreshAll()
 	{
-		description1.text = gameStrings.getString(87);
-		description2.text = gameStrings.getString(88);
-		description3.text = gameStrings.getString(89);
-		description4.text = gameStrings.getString(90);
-		backButtonText.text = gameStrings.getString(91);
+		description1.text = gameStrings.getString((int)stringNames.aboutDescription1);
+		description2.text = gameStrings.getString((int)stringNames.aboutDescription2);
+		description3.text = gameStrings.getString((int)stringNames.aboutDescription3);
+		description4.text = gameStrings.getString((int)stringNames.aboutDescription4);
+		backButtonText.text = gameStrings.getString((int)stringNames.aboutBackButtonText);
 
 
 	}

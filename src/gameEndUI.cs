@@ -90,10 +90,10 @@ public class gameEndUI : MonoBehaviour {
 
         Camera.main.GetComponent<camMaster> ().savePlayerPrefs ();
 
-        captionText.text = gameStrings.getString (135);
-        descriptionText.text = gameStrings.getString (136);
-        startNewLevelButtonText.text = gameStrings.getString (138);
-        backToMenuButtonText.text = gameStrings.getString (137);
+        captionText.text = gameStrings.getString ((int)stringNames.gameEndSingleWonCaption);
+        descriptionText.text = gameStrings.getString ((int)stringNames.gameEndSingleWonDescription);
+        startNewLevelButtonText.text = gameStrings.getString ((int)stringNames.gameEndSingleWonStartButton);
+        backToMenuButtonText.text = gameStrings.getString ((int)stringNames.gameEndSingleWonBackButton);
 
         showGameEndUI ();
 
@@ -105,18 +105,18 @@ public class gameEndUI : MonoBehaviour {
     }
     public static void showSingleLose () {
 
-        captionText.text = gameStrings.getString (139);
-        descriptionText.text = gameStrings.getString (140);
-        startNewLevelButtonText.text = gameStrings.getString (142);
-        backToMenuButtonText.text = gameStrings.getString (141);
+        captionText.text = gameStrings.getString ((int)stringNames.gameEndSingleLostCaption);
+        descriptionText.text = gameStrings.getString ((int)stringNames.gameEndSingleLostDescription);
+        startNewLevelButtonText.text = gameStrings.getString ((int)stringNames.gameEndSingleLostStartButton);
+        backToMenuButtonText.text = gameStrings.getString ((int)stringNames.gameEndSingleLostBackButton);
 
         showGameEndUI ();
     }
     public static void showHotSeatWinner () {
-        captionText.text = gameStrings.getString (143).Replace (gameStrings.getString ((int)stringNames.hotSeatName) + 1, calcs.playerInfoArray [calcs.hotSeatPlayersSorted [0]].name);
-        descriptionText.text = gameStrings.getString (144);
-        startNewLevelButtonText.text = gameStrings.getString (146);
-        backToMenuButtonText.text = gameStrings.getString (145);
+        captionText.text = gameStrings.getString ((int)stringNames.gameEndHotSeatGreetCaption).Replace (gameStrings.getString ((int)stringNames.hotSeatName) + 1, calcs.playerInfoArray [calcs.hotSeatPlayersSorted [0]].name);
+        descriptionText.text = gameStrings.getString ((int)stringNames.gameEndHotSeatGreetDescription);
+        startNewLevelButtonText.text = gameStrings.getString ((int)stringNames.gameEndHotSeatGreetStartButton);
+        backToMenuButtonText.text = gameStrings.getString ((int)stringNames.gameEndHotSeatGreetBackButton);
 
         showGameEndUI ();
     }

@@ -9,7 +9,7 @@ public static class gameStrings {
     public static void staticInit () {
         // Column count must exceed the highest index used. A camMaster.language value other than 0
         // or 1 throws in getString.
-        s = new string[2,156];
+        s = new string[(int)languages.size,(int)stringNames.size];
         createStrings ();
     }
 
@@ -480,10 +480,10 @@ public static class gameStrings {
     public static int getLevelCaptionIndex (int campaignLevelIndex) {
         // campaignLevelIndex is zero-based, so level 0 maps to 44 and the last level, 20, maps to
         // 64.
-        return 44 + campaignLevelIndex;
+        return (int)stringNames.singleBeforeLevelLevel1Caption + campaignLevelIndex;
     }
     public static int getLevelDescriptionIndex (int campaignLevelIndex) {
         // Level 0 maps to 65 and level 20 maps to 85.
-        return 65 + campaignLevelIndex;
+        return (int)stringNames.singleBeforeLevelLevel1Description + campaignLevelIndex;
     }
 }

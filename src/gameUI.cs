@@ -199,9 +199,9 @@ playerNameTimer=5f;
 	
 // Language 0 puts the name before the string, language 1 after it.
 if (camMaster.language==0)
-	{playerName.text=calcs.playerInfoArray[calcs.currentPlayer].name + gameStrings.getString(147);}
+	{playerName.text=calcs.playerInfoArray[calcs.currentPlayer].name + gameStrings.getString((int)stringNames.inGameUIWhosTurn);}
 if (camMaster.language==1)
-	{playerName.text=gameStrings.getString(147) + calcs.playerInfoArray[calcs.currentPlayer].name;}
+	{playerName.text=gameStrings.getString((int)stringNames.inGameUIWhosTurn) + calcs.playerInfoArray[calcs.currentPlayer].name;}
 }
 
 public static void update()
@@ -225,12 +225,12 @@ playerName.color=c;
 ////////////CONTROLS/////////
 public static void showControls()
 {
-controlsF1.text=gameStrings.getString(150);
+controlsF1.text=gameStrings.getString((int)stringNames.inGameUIControlsF1Hide);
 controlsInfo.text=string.Empty;
 // Controls 0-17 use controlsData.keys 0-17; the joystick rows 9-17 take the labels 96-104 of their
 // keyboard twins.
 for(int i=0;i<18;i++)
-	{controlsInfo.text+=gameStrings.getString(96+i%9)+" - "+controlsData.keys[i].ToString(); 
+	{controlsInfo.text+=gameStrings.getString((int)stringNames.optionsKeysMoveLeft+i%9)+" - "+controlsData.keys[i].ToString(); 
 	 // These entries are joined to the next one on the same line with a comma, so 18 bindings take
 	 // 14 lines.
 	 if (i==0 || i==2 || i==5 || i==7) {controlsInfo.text+=", ";}
@@ -245,7 +245,7 @@ controlsHidden=false;
 	
 public static void hideControls()
 {
-controlsF1.text=gameStrings.getString(149);
+controlsF1.text=gameStrings.getString((int)stringNames.inGameUIControlsF1Show);
 controlsInfo.text=string.Empty;
 controlsHidden=true;
 }

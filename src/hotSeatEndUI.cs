@@ -74,22 +74,22 @@ hideHotSeatEndUI();
 	
 	public static void refreshNextButtonCaption()
 	{
-	nextButtonText.text=gameStrings.getString(134);
+	nextButtonText.text=gameStrings.getString((int)stringNames.hotSeatEndNextButton);
 	}
 	
 	public static void refreshCaptions()
 	{
-	caption1.text=gameStrings.getString(126);	
+	caption1.text=gameStrings.getString((int)stringNames.hotSeatEndCaptionMain);	
 	// Battles played is the total minus the remaining; with 5 total and 2 remaining it shows 3 of
 	// 5.
-	caption2.text=gameStrings.getString(127) + " "+(calcs.totalHotSeatBattlesNumber-calcs.remainingHotSeatBattlesNumber).ToString()+" "+ gameStrings.getString(128) + " " + calcs.totalHotSeatBattlesNumber.ToString() + " " + gameStrings.getString(129);
+	caption2.text=gameStrings.getString((int)stringNames.hotSeatEndCaptionAfter) + " "+(calcs.totalHotSeatBattlesNumber-calcs.remainingHotSeatBattlesNumber).ToString()+" "+ gameStrings.getString((int)stringNames.hotSeatEndCaptionOf) + " " + calcs.totalHotSeatBattlesNumber.ToString() + " " + gameStrings.getString((int)stringNames.hotSeatEndCaptionBattles);
 	}
 	
 	public static void refreshTableCaptions()
 	{
-	tableName.text=gameStrings.getString(130);
-	tableScore.text=gameStrings.getString(131);
-	tableGain.text=gameStrings.getString(132);
+	tableName.text=gameStrings.getString((int)stringNames.hotSeatEndTableName);
+	tableScore.text=gameStrings.getString((int)stringNames.hotSeatEndTableScore);
+	tableGain.text=gameStrings.getString((int)stringNames.hotSeatEndTableGained);
 	}
 	
 	public static void refreshTable()
@@ -105,7 +105,7 @@ hideHotSeatEndUI();
 			// The alive player is marked as winner and shown the winner's coin bonus; all others
 			// get the normal bonus.
 			if(calcs.hotSeatPlayersSorted[i]==calcs.aliveHotSeatPlayerIndex())
-				{playerEntries[i].won.text=gameStrings.getString(133); 
+				{playerEntries[i].won.text=gameStrings.getString((int)stringNames.hotSeatEndTableJustWon); 
 				playerEntries[i].gain.text="+"+calcs.hotSeatCoinsAddWinner.ToString();
 				}
 			else

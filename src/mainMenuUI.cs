@@ -98,13 +98,13 @@ public class mainMenuUI : MonoBehaviour
 //====================
 	public static void refreshButtonTexts()
 	{
-		singleButtonText.text	 = ((gameStrings.getString(26)));
-		hotSeatButtonText.text	 = ((gameStrings.getString(27)));
-		optionsButtonText.text	 = ((gameStrings.getString(28)));
-		creditsButtonText.text   = ((gameStrings.getString(29)));
-		quitButtonText.text		 = ((gameStrings.getString(30)));
+		singleButtonText.text	 = gameStrings.getString((int)stringNames.mainMenuStartSingleplayer);
+		hotSeatButtonText.text	 = gameStrings.getString((int)stringNames.mainMenuStartHotSeat);
+		optionsButtonText.text	 = gameStrings.getString((int)stringNames.mainMenuOptions);
+		creditsButtonText.text   = gameStrings.getString((int)stringNames.mainMenuCredits);
+		quitButtonText.text		 = gameStrings.getString((int)stringNames.mainMenuQuit);
 		
-		testGPUButtonText.text	= ((gameStrings.getString(38)));
+		testGPUButtonText.text	= gameStrings.getString((int)stringNames.mainMenuClickToTestGPU);
 	}
 //===============================================
     public static void refreshGPUCheckString()
@@ -131,7 +131,7 @@ public class mainMenuUI : MonoBehaviour
 			// black swatch; the final text is written by updateGPUInfo.
 			if(calcs.testGPUstate < 10)
 			{
-				GPUInfoCaption.text = (gameStrings.getString(37));
+				GPUInfoCaption.text = gameStrings.getString((int)stringNames.mainMenuGPUInfoDetermining);
 				GPUInfoText.text = string.Empty;
 				GPUInfoImage.color = Color.black;
 			}
@@ -172,37 +172,37 @@ public class mainMenuUI : MonoBehaviour
         // Scales the time by 200 and truncates to steps of 0.2, so 0.0137 s becomes 0.2*2 = 0.4.
         time = 0.2f*((int)(time*200f));
 
-        GPUInfoCaption.text = (gameStrings.getString(31));
+        GPUInfoCaption.text = gameStrings.getString((int)stringNames.mainMenuGPUInfoCaption);
         GPUInfoCaption.text += " " + time.ToString("G7") + " - ";
         // Thresholds are checked from slowest down; each band returns so only one text and colour
         // applies. The five bands show strings 32 to 36 in order.
         if(time > 4f)
         {
-            GPUInfoText.text    = (gameStrings.getString(32));
+            GPUInfoText.text    = gameStrings.getString((int)stringNames.mainMenuGPUInfoTextWeak);
             GPUInfoImage.color  = Color.red;
             return;
         }
 
         if(time > 3f)
 		{
-            GPUInfoText.text    = (gameStrings.getString(33));
+            GPUInfoText.text    = gameStrings.getString((int)stringNames.mainMenuGPUInfoTextOk);
             GPUInfoImage.color  = Color.yellow;
             return;
         }
         if(time > 2f)
 		{
-            GPUInfoText.text    = (gameStrings.getString(34));
+            GPUInfoText.text    = gameStrings.getString((int)stringNames.mainMenuGPUInfoTextGood);
             GPUInfoImage.color  = Color.green;
             return;
         }
         if(time > 1f)
 		{
-            GPUInfoText.text    = (gameStrings.getString(35));
+            GPUInfoText.text    = gameStrings.getString((int)stringNames.mainMenuGPUInfoTextPerfect);
             GPUInfoImage.color  = Color.blue;
             return;
         }
         // Times of 1 or less get string 36 and a magenta swatch.
-        GPUInfoText.text    = (gameStrings.getString(36));
+        GPUInfoText.text    = gameStrings.getString((int)stringNames.mainMenuGPUInfoTextInsane);
         GPUInfoImage.color  = new Color(1f,  0f, 1f,  1f);
     }
 //========================================

@@ -166,10 +166,10 @@ public class optionsUI : MonoBehaviour
 //===
     public static void refreshAll()
 	{
-		soundText.text = ((gameStrings.getString(92)));
-		musicText.text = ((gameStrings.getString(93)));
-		backButtonText.text = ((gameStrings.getString(94)));
-		languageText.text = ((gameStrings.getString(95)));
+		soundText.text = gameStrings.getString((int)stringNames.optionsSound);
+		musicText.text = gameStrings.getString((int)stringNames.optionsMusic);
+		backButtonText.text = gameStrings.getString((int)stringNames.optionsOk);
+		languageText.text = gameStrings.getString((int)stringNames.optionsLanguage);
 
 		// The number labels are written before the sliders are set, so they show the old slider
 		// position; the slider listeners then rewrite them.
@@ -201,7 +201,7 @@ public class optionsUI : MonoBehaviour
 		for(int i = 0; i < 18; i++)
 		{
 			if(i < keysNames.Length)
-			   keysNames[i].text = ((gameStrings.getString(96+i)));
+			   keysNames[i].text = gameStrings.getString((int)stringNames.optionsKeysMoveLeft+i);
 			   
 			// The binding waiting for a new key shows prompt string 105 in red instead of its
 			// current key.
@@ -219,7 +219,7 @@ public class optionsUI : MonoBehaviour
 			}
 			else
 			{
-				keysValues[i].text = ((gameStrings.getString(105)));
+				keysValues[i].text = gameStrings.getString((int)stringNames.optionsPressNewKey);
 				keysValues[i].color = new Color(1f, 0.4f, 0.4f, 1f);
 			}
 		}

@@ -129,19 +129,19 @@ public class shopUI : MonoBehaviour {
             weaponItems[i].itemName.text = gameStrings.getString(i);
         }
 
-        tankUpgradesText.text = gameStrings.getString(117);
-        weaponsText.text = gameStrings.getString(118);
-        doneButtonText.text = gameStrings.getString(125);
+        tankUpgradesText.text = gameStrings.getString((int)stringNames.shopUIUpgradesText);
+        weaponsText.text = gameStrings.getString((int)stringNames.shopUIWeaponsText);
+        doneButtonText.text = gameStrings.getString((int)stringNames.shopUIDoneShopping);
 
-        upgradeItems[0].itemName.text = gameStrings.getString(119);
-        upgradeItems[1].itemName.text = gameStrings.getString(120);
-        upgradeItems[2].itemName.text = gameStrings.getString(121);
-        upgradeItems[3].itemName.text = gameStrings.getString(122);
-        upgradeItems[4].itemName.text = gameStrings.getString(123);
+        upgradeItems[0].itemName.text = gameStrings.getString((int)stringNames.shopUIBonusForce);
+        upgradeItems[1].itemName.text = gameStrings.getString((int)stringNames.shopUIBonusPrecision);
+        upgradeItems[2].itemName.text = gameStrings.getString((int)stringNames.shopUIBonusLocomotion);
+        upgradeItems[3].itemName.text = gameStrings.getString((int)stringNames.shopUIBonusAP);
+        upgradeItems[4].itemName.text = gameStrings.getString((int)stringNames.shopUIBonusShield);
     }
 
     public static void refreshPlayerNameAndCoins(int playerN) {
-        playerName.text = calcs.playerInfoArray[playerN].name + " " + gameStrings.getString(124);
+        playerName.text = calcs.playerInfoArray[playerN].name + " " + gameStrings.getString((int)stringNames.shopUIIsShopping);
         playerCoins.text = calcs.playerInfoArray[playerN].coins.ToString();
     }
 

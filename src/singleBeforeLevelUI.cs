@@ -49,8 +49,8 @@ public class singleBeforeLevelUI : MonoBehaviour {
         // the caption and description entries.
         levelCaptionText.text = gameStrings.getString(gameStrings.getLevelCaptionIndex(calcs.campaignCurrentLevel));
         levelDescriptionText.text = gameStrings.getString(gameStrings.getLevelDescriptionIndex(calcs.campaignCurrentLevel));
-        startLevelButtonText.text                                       = gameStrings.getString(42);
-        backButtonText.text                                             = gameStrings.getString(43);
+        startLevelButtonText.text                                       = gameStrings.getString((int)stringNames.singleBeforeLevelStart);
+        backButtonText.text                                             = gameStrings.getString((int)stringNames.singleBeforeLevelBack);
     }
 
     public static void startLevelPressed() {

@@ -64,17 +64,17 @@ public class singleStartUI : MonoBehaviour {
                 loadLevel[i].interactable = true;
                 // Level names are consecutive strings starting at index 44, one per campaign
                 // level.
-                loadLevelText[i].text = gameStrings.getString(44 + i);
+                loadLevelText[i].text = gameStrings.getString((int)stringNames.singleBeforeLevelLevel1Caption + i);
                 loadLevelText[i].color = new Color(220f/256f, 220f/256f, 220f/256f, 1f);
             } else {
                 loadLevel[i].interactable = false;
-                loadLevelText[i].text = gameStrings.getString(86);
+                loadLevelText[i].text = gameStrings.getString((int)stringNames.singleBeforeLevelNotReached);
                 loadLevelText[i].color = new Color(160f/256f, 160f/256f, 160f/256f, 1f);
             }
         }
 
-        loadLevelCaption.text = gameStrings.getString(41);
-        backButtonText.text                                             = gameStrings.getString(40);
+        loadLevelCaption.text = gameStrings.getString((int)stringNames.singleplayerLoadGame);
+        backButtonText.text                                             = gameStrings.getString((int)stringNames.singleplayerBackToMainMenu);
     }
 
     /// <summary>

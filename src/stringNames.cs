@@ -167,7 +167,7 @@ public enum stringNames {
     inGameMenuRestart,
     inGameMenuQuit,
     /// <summary>
-    /// Must stay last: its value equals the count of text identifiers (157), so it can size arrays
+    /// Must stay last: its value equals the count of text identifiers (156), so it can size arrays
     /// indexed by stringNames. New entries go before it.
     /// </summary>
     size
