@@ -50,21 +50,21 @@ public class gameEndUI : MonoBehaviour {
     }   
 
     /// <summary>
-    /// Routes by game state: 12 goes to state 8 and the multiplayer setup. Otherwise, state 5 moves
-    /// the campaign to the next level and sets state 2. Any other state reopens the pre-level
-    /// screen for the same level.
+    /// Routes by game state: afterHotSeatLevel goes to hotSeatsPlayers and the multiplayer setup.
+    /// Otherwise, singleAfterLevelWin moves the campaign to the next level and sets
+    /// singleBeforeLevel. Any other state reopens the pre-level screen for the same level.
     /// </summary>
     public static void startNewLevelPressed () {
         soundEffects.playButtonClick ();
         hideGameEndUI ();
 
-        if (calcs.currentGameState == 12) {
-            calcs.currentGameState = 8;
+        if (calcs.currentGameState == (int)gameStates.afterHotSeatLevel) {
+            calcs.currentGameState = (int)gameStates.hotSeatsPlayers;
             hotSeatStartUI.showHotSeatStartUI ();
         } else {
-            if (calcs.currentGameState == 5) {
+            if (calcs.currentGameState == (int)gameStates.singleAfterLevelWin) {
                 calcs.campaignCurrentLevel += 1;
-                calcs.currentGameState = 2;
+                calcs.currentGameState = (int)gameStates.singleBeforeLevel;
             }
             singleBeforeLevelUI.showSingleBeforeLevelUI ();
         }
@@ -73,7 +73,7 @@ public class gameEndUI : MonoBehaviour {
     public static void backPressed () {
         soundEffects.playButtonClick ();
         hideGameEndUI ();
-        calcs.currentGameState = 0;
+        calcs.currentGameState = (int)gameStates.mainMenu;
         mainMenuUI.showmainMenuUI ();
     }
 

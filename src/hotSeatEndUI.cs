@@ -129,13 +129,13 @@ hideHotSeatEndUI();
 // with player 0.
 if (calcs.remainingHotSeatBattlesNumber == 0)
 	{
-	calcs.currentGameState=0;
+	calcs.currentGameState=(int)gameStates.mainMenu;
 	mainMenuUI.showmainMenuUI(); 
 	} 
 else
 	{
-	// State 10 is the value set before the shop opens.
-	calcs.currentGameState=10;
+	// State hotSeatShop is the value set before the shop opens.
+	calcs.currentGameState=(int)gameStates.hotSeatShop;
 	calcs.currentPlayer=0;
 		shopUI.showShopUI(); 
 	}

@@ -157,9 +157,9 @@ public class mainMenuUI : MonoBehaviour
 //========================
     public static void showmainMenuUI()
 	{
-        // State 0 marks the main menu; optionsUI.backPressed checks for this value to come back
+        // State mainMenu marks the main menu; optionsUI.backPressed checks for this value to come back
         // here.
-        calcs.currentGameState = 0;
+        calcs.currentGameState = (int)gameStates.mainMenu;
 		refreshAll();
 
         soundEffects.playMusic(41);
@@ -210,7 +210,7 @@ public class mainMenuUI : MonoBehaviour
 	{
         soundEffects.playButtonClick();
         hidemainMenuUI();
-        calcs.currentGameState = 1;
+        calcs.currentGameState = (int)gameStates.newSingleGame;
         // Starting single player always resets the campaign to its first level.
         calcs.campaignCurrentLevel = 0;
         singleStartUI.showSingleStartUI();
@@ -220,14 +220,14 @@ public class mainMenuUI : MonoBehaviour
 	{
         soundEffects.playButtonClick();
         hidemainMenuUI();
-        calcs.currentGameState = 8;
+        calcs.currentGameState = (int)gameStates.hotSeatsPlayers;
         hotSeatStartUI.showHotSeatStartUI();
     }
 //================================
     public static void optionsPressed()
 	{
-		// No click sound here; optionsUI.showOptionsUI records the current state (0) before
-		// switching to 15, so the main menu must not change state first.
+		// No click sound here; optionsUI.showOptionsUI records the current state (mainMenu)
+		// before switching to options, so the main menu must not change state first.
 		hidemainMenuUI();
 		optionsUI.showOptionsUI();
     }
@@ -236,7 +236,7 @@ public class mainMenuUI : MonoBehaviour
 	{
         soundEffects.playButtonClick();
         hidemainMenuUI();
-        calcs.currentGameState = 16;
+        calcs.currentGameState = (int)gameStates.credits;
         aboutUI.showAboutUI();
     }
 //===========================

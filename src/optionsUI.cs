@@ -35,8 +35,8 @@ public class optionsUI : MonoBehaviour
     public static Toggle mouseControlAllowedToggle;
 	
     /// <summary>
-    /// Game state active when options opened; backPressed returns to the main menu for 0 and to the
-    /// in-game menu for 18, any other value leaves no screen shown.
+    /// Game state active when options opened; backPressed returns to the main menu for mainMenu and to
+    /// the in-game menu for inGameMenu; any other value leaves no screen shown.
     /// </summary>
     public static int previousState;
 //================================
@@ -280,13 +280,13 @@ public class optionsUI : MonoBehaviour
         
         Camera.main.GetComponent<camMaster>().savePlayerPrefs();
         
-        if(previousState == 0)
+        if(previousState == (int)gameStates.mainMenu)
 		{
-            calcs.currentGameState = 0;
+            calcs.currentGameState = (int)gameStates.mainMenu;
             mainMenuUI.showmainMenuUI();
         }
         
-        if(previousState == 18)
+        if(previousState == (int)gameStates.inGameMenu)
 		{
             inGameOptionsUI.showInGameMenuUI();
         }
@@ -300,7 +300,7 @@ public class optionsUI : MonoBehaviour
     public static void showOptionsUI()
 	{
         previousState = calcs.currentGameState;
-        calcs.currentGameState = 15;
+        calcs.currentGameState = (int)gameStates.options;
         refreshAll();
         optionsUICanvasGO.SetActive(true);
     }

@@ -307,7 +307,7 @@ public class shopUI : MonoBehaviour {
     /// </summary>
     public static void startHotSeatGame() {
         calcs.setAllHotSeatPlayersAlive();
-        calcs.currentGameState                  = 13;
+        calcs.currentGameState                  = (int)gameStates.hotSeatGameInProgress;
         calcs.lastHotSeatLevel                  = calcs.randomlyPickHotSeatLevel(calcs.lastHotSeatLevel);
         calcs.startLevel(calcs.lastHotSeatLevel, 0, calcs.nHotSeatPlayers);
         calcs.activateNextHotSeatPlayer();

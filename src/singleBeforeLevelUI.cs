@@ -57,7 +57,7 @@ public class singleBeforeLevelUI : MonoBehaviour {
         soundEffects.playButtonClick();
         hideSingleBeforeLevelUI();
         // The game state is set before startLevel, so the level begins in the campaign state.
-        calcs.currentGameState                                      = 7;
+        calcs.currentGameState                                      = (int)gameStates.singleplayerGameInProgress;
         // The campaign position is translated into the actual level id through
         // campaignLevelIndexes, and the level starts with one player.
         calcs.startLevel(calcs.campaignLevelIndexes[calcs.campaignCurrentLevel], 0, 1);
@@ -67,7 +67,7 @@ public class singleBeforeLevelUI : MonoBehaviour {
         soundEffects.playButtonClick();
         hideSingleBeforeLevelUI();
         // Going back restores the level-picker state before that screen is shown.
-        calcs.currentGameState                                      = 1;
+        calcs.currentGameState                                      = (int)gameStates.newSingleGame;
         singleStartUI.showSingleStartUI();
     }
 

@@ -85,14 +85,14 @@ public class singleStartUI : MonoBehaviour {
         soundEffects.playButtonClick();
         calcs.campaignCurrentLevel                                      = levelIndex;
         hideSingleStartUI();
-        calcs.currentGameState                                          = 2;
+        calcs.currentGameState                                          = (int)gameStates.singleBeforeLevel;
         singleBeforeLevelUI.showSingleBeforeLevelUI();
     }
 
     public static void backPressed() {
         soundEffects.playButtonClick();
         hideSingleStartUI();
-        calcs.currentGameState                                      = 0;
+        calcs.currentGameState                                      = (int)gameStates.mainMenu;
         mainMenuUI.showmainMenuUI();
     }
 
