@@ -45,7 +45,7 @@ public class camMaster : MonoBehaviour {
 	}
 
 	void initPlayerPrefsKeyStrings() {
-		playerPrefKeyStrings = new string[17];
+		playerPrefKeyStrings = new string[(int)playerPrefsKeys.size];
 		playerPrefKeyStrings[0] = "Sound volume";
 		playerPrefKeyStrings[1] = "Music volume";
 		playerPrefKeyStrings[2] = "Campaign level reached";

@@ -14,7 +14,7 @@ public class constrButtonCode : MonoBehaviour {
         Transform parentTr = GameObject.Find("editorUI/constrButtons").transform;
         // All buttons are created once and then only shown or hidden, so a refresh creates no new
         // objects.
-        buttons = new GameObject[1600];
+        buttons = new GameObject[calcs.maxLevelConstraints];
         buttons[0] = GameObject.Find("editorUI/constrButtons/constrButton");
         buttons[0].GetComponent<constrButtonCode>().setListener();
         for(ii=1; ii<buttons.Length; ii++){

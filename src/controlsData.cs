@@ -30,7 +30,7 @@ public class controlsData : MonoBehaviour {
 
         currentKeyToChange = -1;
 
-        keys = new KeyCode[18];
+        keys = new KeyCode[(int)keyNames.size];
 
         loadKeys ();    
     }
@@ -86,15 +86,15 @@ public class controlsData : MonoBehaviour {
     /// new binding and the pending state is cleared.
     /// </summary>
     public static void update () {
-        if (currentKeyToChange > -1 && currentKeyToChange < 18) {
+        if (currentKeyToChange > -1 && currentKeyToChange < (int)keyNames.size) {
             if (Input.anyKey) {
                 // Scans the low key codes first. The scan stops at the first key found this frame,
                 // so pressing two keys at once binds the lower code.
                 for (int i = 0; i < 321; i++) {
                     if (Input.GetKeyDown((KeyCode)i)) {
-                        // Code 27 still ends the rebind but leaves the old binding in place, which
+                        // Escape still ends the rebind but leaves the old binding in place, which
                         // lets the player cancel.
-                        if (i != 27) { keys[currentKeyToChange] = (KeyCode)i; }
+                        if (i != (int)KeyCode.Escape) { keys[currentKeyToChange] = (KeyCode)i; }
 
 
                         clearCurrentKeyToChange ();
@@ -106,9 +106,9 @@ public class controlsData : MonoBehaviour {
                 }
                 // Scans the joystick 1 button codes, unless the first loop already rebound and
                 // currentKeyToChange is -1 by now.
-                for (int i = 350; i < 369 && currentKeyToChange > -1; i++) {
+                for (int i = (int)KeyCode.Joystick1Button0; i < (int)KeyCode.Joystick1Button19 && currentKeyToChange > -1; i++) {
                     if (Input.GetKeyDown((KeyCode)i)) {
-                        if (i != 27) { keys[currentKeyToChange] = (KeyCode)i; }
+                        if (i != (int)KeyCode.Escape) { keys[currentKeyToChange] = (KeyCode)i; }
 
 
                         clearCurrentKeyToChange ();

@@ -229,7 +229,7 @@ controlsF1.text=gameStrings.getString((int)stringNames.inGameUIControlsF1Hide);
 controlsInfo.text=string.Empty;
 // Controls 0-17 use controlsData.keys 0-17; the joystick rows 9-17 take the labels 96-104 of their
 // keyboard twins.
-for(int i=0;i<18;i++)
+for(int i=0;i<(int)keyNames.size;i++)
 	{controlsInfo.text+=gameStrings.getString((int)stringNames.optionsKeysMoveLeft+i%9)+" - "+controlsData.keys[i].ToString(); 
 	 // These entries are joined to the next one on the same line with a comma, so 18 bindings take
 	 // 14 lines.

@@ -45,7 +45,7 @@ nextButtonText=GameObject.Find("hotSeatGameEnded/buttons/startButton/text").GetC
 	
 // Six rows, the most hot-seat players shown; row 0 is the scene template and rows 1-5 are clones
 // under its parent.
-playerEntries=new playerEntry[6];
+playerEntries=new playerEntry[calcs.maxPlayers];
 playerEntries[0].go=GameObject.Find("hotSeatGameEnded/mainSheet/table/playerInfo0");
 playerEntries[0].won=GameObject.Find("hotSeatGameEnded/mainSheet/table/playerInfo0/isWinner").GetComponent<Text>();
 playerEntries[0].name=GameObject.Find("hotSeatGameEnded/mainSheet/table/playerInfo0/name").GetComponent<Text>();
@@ -96,7 +96,7 @@ hideHotSeatEndUI();
 	{
 	// Only the first nHotSeatPlayers rows are shown, in hotSeatPlayersSorted order; the rest are
 	// hidden.
-	for(int i=0;i<6;i++)
+	for(int i=0;i<calcs.maxPlayers;i++)
 		{
 		if(i < calcs.nHotSeatPlayers)
 			{

@@ -133,11 +133,11 @@ public class hotSeatStartUI : MonoBehaviour
 		tableColorText=GameObject.Find("hotSeatStart/mainSheet/playerStats/captions/color").GetComponent<Text>();
 		tableIsAIText=GameObject.Find("hotSeatStart/mainSheet/playerStats/captions/isAI").GetComponent<Text>();
 		
-		// Six is the fixed row count; every loop below assumes it and indexes calcs arrays up to
-		// index 5.
-		playersInfo=new playerInfoStruct[6];
+		// One row per player, calcs.maxPlayers in all; every loop below indexes calcs arrays up to
+		// the last one.
+		playersInfo=new playerInfoStruct[calcs.maxPlayers];
 		
-		for(int i=0; i<6; i++)
+		for(int i=0; i<calcs.maxPlayers; i++)
 		{
 			playersInfo[i].go=GameObject.Find("hotSeatStart/mainSheet/playerStats/playerInfo"+i);
 			
@@ -179,7 +179,7 @@ public class hotSeatStartUI : MonoBehaviour
 	{
 		nPlayersValueText.text=((int)nPlayersSlider.value).ToString();
 		calcs.nHotSeatPlayers=(int)nPlayersSlider.value;
-		for(int i=0; i<6; i++)
+		for(int i=0; i<calcs.maxPlayers; i++)
 		{
 			// Rows below the player count are shown and the rest hidden, so with 4 players rows 0
 			// to 3 are active.
@@ -229,7 +229,7 @@ public class hotSeatStartUI : MonoBehaviour
 	{
 		// Any one slider change recolours all six swatches, since the listener does not say which
 		// row changed.
-		for(int i=0; i<6; i++)
+		for(int i=0; i<calcs.maxPlayers; i++)
 		{
 			//color set
 			Color tempColor=new Color((float)(playersInfo[i].colorSliderR.value/256), (float)(playersInfo[i].colorSliderG.value/256), (float)(playersInfo[i].colorSliderB.value/256), 1);
@@ -239,7 +239,7 @@ public class hotSeatStartUI : MonoBehaviour
 //----------------------
 	public static void playerNameChanged()
 	{
-		for(int i=0; i<6; i++)
+		for(int i=0; i<calcs.maxPlayers; i++)
 		{
 			// Copies every row, hidden ones too, into calcs.playerInfoArray.
 			calcs.playerInfoArray[i].name=playersInfo[i].name.text;
@@ -270,7 +270,7 @@ public class hotSeatStartUI : MonoBehaviour
 	public static void fillEmptyNames()
 	{
 		int i;
-		for(i=0; i<6; i++)
+		for(i=0; i<calcs.maxPlayers; i++)
 		{
 			// Blank names become the localized player word plus the row index, so the first row
 			// reads as player 0.
@@ -285,7 +285,7 @@ public class hotSeatStartUI : MonoBehaviour
 	public static void AISwitched()
 	{
 		int i;
-		for(i=0; i<6; i++)
+		for(i=0; i<calcs.maxPlayers; i++)
 		{
 			calcs.playerInfoArray[i].isAI=playersInfo[i].isAI.isOn;
 		}
@@ -319,7 +319,7 @@ public class hotSeatStartUI : MonoBehaviour
 	public static void refreshAICheckboxes()
 	{
 		int i;
-		for(i=0; i<6; i++)
+		for(i=0; i<calcs.maxPlayers; i++)
 		{
 			// Every AI box is cleared on each show; unless the Toggle was already off this fires
 			// AISwitched and resets calcs.
@@ -330,7 +330,7 @@ public class hotSeatStartUI : MonoBehaviour
 	public static void refreshColors()
 	{
 		int i;
-		for(i=0; i<6; i++)
+		for(i=0; i<calcs.maxPlayers; i++)
 		{
 			// bodyColor packs RGB as 0xRRGGBB; shifting by 16 and taking the remainder of 256
 			// picks the red byte, so 0x1080FF gives 16.

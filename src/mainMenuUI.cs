@@ -162,7 +162,7 @@ public class mainMenuUI : MonoBehaviour
         calcs.currentGameState = (int)gameStates.mainMenu;
 		refreshAll();
 
-        soundEffects.playMusic(41);
+        soundEffects.playMusic((int)clipNames.musicMainTheme);
         mainMenuUICanvasGO.SetActive(true);				
     }
 //=======================================

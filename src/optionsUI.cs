@@ -85,7 +85,7 @@ public class optionsUI : MonoBehaviour
 		keysNames[7] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/nextWeapon/text").GetComponent<Text>();
 		keysNames[8] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/previousWeapon/text").GetComponent<Text>();
 		
-		keysValues = new Text[18];
+		keysValues = new Text[(int)keyNames.size];
 		keysValues[0] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/moveLeft/button/Text").GetComponent<Text>();
 		keysValues[1] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/moveRight/button/Text").GetComponent<Text>();
 		keysValues[2] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/gunTiltLeft/button/Text").GetComponent<Text>();
@@ -106,7 +106,7 @@ public class optionsUI : MonoBehaviour
 		keysValues[16] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/joyKeys/nextWeapon/button/Text").GetComponent<Text>();
 		keysValues[17] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/joyKeys/previousWeapon/button/Text").GetComponent<Text>();
 		
-		keysButtons = new Button[18];
+		keysButtons = new Button[(int)keyNames.size];
 		keysButtons[0] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/moveLeft/button").GetComponent<Button>();
 		keysButtons[1] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/moveRight/button").GetComponent<Button>();
 		keysButtons[2] = GameObject.Find("optionsCanvas/mainSheet/keysPlate/keys/gunTiltLeft/button").GetComponent<Button>();
@@ -198,7 +198,7 @@ public class optionsUI : MonoBehaviour
 	public static void refreshKeys()
 	{
 		// Runs over all 18 bindings; names exist only for the first 9, hence the length check.
-		for(int i = 0; i < 18; i++)
+		for(int i = 0; i < (int)keyNames.size; i++)
 		{
 			if(i < keysNames.Length)
 			   keysNames[i].text = gameStrings.getString((int)stringNames.optionsKeysMoveLeft+i);

@@ -27,8 +27,8 @@ public class shopBuySellButton : MonoBehaviour
 //===
 	public void weaponBuyPressed()
 	{
-		// Buying plays sound 40 first; selling plays nothing here.
-		soundEffects.playSoundByIndex(40);
+		// Buying plays the buyWeapon sound first; selling plays nothing here.
+		soundEffects.playSoundByIndex((int)clipNames.buyWeapon);
 		shopUI.weaponBuyPressed(i);
 	}
 //===
@@ -53,7 +53,7 @@ public class shopBuySellButton : MonoBehaviour
 //===
 	public void upgradeBuyPressed()
 	{
-		soundEffects.playSoundByIndex(40);
+		soundEffects.playSoundByIndex((int)clipNames.buyWeapon);
 		shopUI.upgradeBuyPressed(i);
 	}
 //===

@@ -28,8 +28,8 @@ public class soundEffects : MonoBehaviour
 
 		// Both sizes are hard limits: effect indices run 0..137 and clip indices 0..41, and
 		// playSoundByIndex/playMusic check against 42.
-		soundEffectsArray = new soundEffectStruct[138];
-		clips = new AudioClip[42];
+		soundEffectsArray = new soundEffectStruct[(int)effectTypes.size];
+		clips = new AudioClip[(int)clipNames.size];
 
 		initClips();
 		// Every effect defaults to no clip (-1), so effects left unmapped below stay silent in
@@ -227,7 +227,7 @@ public class soundEffects : MonoBehaviour
 	/// </summary>
 	public static void playSoundByIndex(int clipIndex)
 	{
-		if(clipIndex >= 0 && clipIndex < 42)
+		if(clipIndex >= 0 && clipIndex < (int)clipNames.size)
 		{
 			audioSource.PlayOneShot(clips[clipIndex], camMaster.optionsValues.soundVolume);
 		}
@@ -235,8 +235,7 @@ public class soundEffects : MonoBehaviour
 
 	public static void playButtonClick()
 	{
-		// Clip 37 is the GUI click sound.
-		playSoundByIndex(37);
+		playSoundByIndex((int)clipNames.buttonClick);
 	}
 
 	/// <summary>
@@ -274,7 +273,7 @@ public class soundEffects : MonoBehaviour
 	/// </summary>
 	public static void playMusic(int clipIndex)
 	{
-		if(clipIndex >= 0 && clipIndex < 42)
+		if(clipIndex >= 0 && clipIndex < (int)clipNames.size)
 		{
 			musicIsPlaying = true;
 

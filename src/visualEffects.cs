@@ -56,7 +56,7 @@ public struct visEffect
 	public void init()
 	{
 		laserIndex = -1;
-		veComponents = new visEffectComponent[128];
+		veComponents = new visEffectComponent[visEffects.maxComponentsNumber];
 		for(int i = 0; i < veComponents.Length; i++)
 		{
 			veComponents[i].emitterN = -1;
@@ -72,10 +72,10 @@ public struct visEffect
 	/// </summary>
 	public void addComponent(int n, int a, float d = 0.0f, Vector3 v = new Vector3())
 	{
-		if(nComponents >= 128)
+		if(nComponents >= visEffects.maxComponentsNumber)
 			return;
 
-		if(n < 0 || n >= 136)
+		if(n < 0 || n >= (int)emitterNames.LAST)
 			return;
 
 		veComponents[nComponents].emitterN = n;
