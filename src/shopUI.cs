@@ -278,23 +278,23 @@ public class shopUI : MonoBehaviour {
 
     public static void upgradeBuyPressed(int upgradeN) {
         // Shop slot order differs from the stat ids passed to changePlayerStats: slot 3 maps to
-        // stat 5 and slot 4 maps to stat 3. The sell handler must keep the same mapping.
-        if (upgradeN == 0)  { calcs.changePlayerStats(calcs.currentPlayer, 0, 0f); }
-        if (upgradeN == 1)  { calcs.changePlayerStats(calcs.currentPlayer, 1, 0f); }
-        if (upgradeN == 2)  { calcs.changePlayerStats(calcs.currentPlayer, 2, 0f); }
-        if (upgradeN == 3)  { calcs.changePlayerStats(calcs.currentPlayer, 5, 0f); }
-        if (upgradeN == 4)  { calcs.changePlayerStats(calcs.currentPlayer, 3, 0f); }
+        // actionPoints and slot 4 maps to shield. The sell handler must keep the same mapping.
+        if (upgradeN == 0)  { calcs.changePlayerStats(calcs.currentPlayer, (int)playerStatNames.weaponForce, 0f); }
+        if (upgradeN == 1)  { calcs.changePlayerStats(calcs.currentPlayer, (int)playerStatNames.aimingPrecision, 0f); }
+        if (upgradeN == 2)  { calcs.changePlayerStats(calcs.currentPlayer, (int)playerStatNames.locomotionForce, 0f); }
+        if (upgradeN == 3)  { calcs.changePlayerStats(calcs.currentPlayer, (int)playerStatNames.actionPoints, 0f); }
+        if (upgradeN == 4)  { calcs.changePlayerStats(calcs.currentPlayer, (int)playerStatNames.shield, 0f); }
 
         calcs.playerInfoArray[calcs.currentPlayer].coins -= upgradeBuyPrice;
         refreshAll(calcs.currentPlayer);
     }
 
     public static void upgradeSellPressed(int upgradeN) {
-        if (upgradeN == 0) { calcs.reducePlayerStats(calcs.currentPlayer, 0); }
-        if (upgradeN == 1) { calcs.reducePlayerStats(calcs.currentPlayer, 1); }
-        if (upgradeN == 2) { calcs.reducePlayerStats(calcs.currentPlayer, 2); }
-        if (upgradeN == 3) { calcs.reducePlayerStats(calcs.currentPlayer, 5); }
-        if (upgradeN == 4) { calcs.reducePlayerStats(calcs.currentPlayer, 3); }
+        if (upgradeN == 0) { calcs.reducePlayerStats(calcs.currentPlayer, (int)playerStatNames.weaponForce); }
+        if (upgradeN == 1) { calcs.reducePlayerStats(calcs.currentPlayer, (int)playerStatNames.aimingPrecision); }
+        if (upgradeN == 2) { calcs.reducePlayerStats(calcs.currentPlayer, (int)playerStatNames.locomotionForce); }
+        if (upgradeN == 3) { calcs.reducePlayerStats(calcs.currentPlayer, (int)playerStatNames.actionPoints); }
+        if (upgradeN == 4) { calcs.reducePlayerStats(calcs.currentPlayer, (int)playerStatNames.shield); }
 
         // Refunds 15 coins with the current constants.
         calcs.playerInfoArray[calcs.currentPlayer].coins += (int)(upgradeBuyPrice * sellToBuyFactor);
