@@ -312,7 +312,7 @@ public class camMaster : MonoBehaviour {
         	mousePos = cam.transform.position;
             // Drag speed scales with orthographicSize / 540, so when zoomed out the map moves
             // farther per unit of mouse movement.
-            mousePos -= 16f*new Vector3(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"), 0) * ((float)cam.orthographicSize/540f);
+            mousePos -= 16f*new Vector3(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"), 0) * (cam.orthographicSize/540f);
             cam.transform.position = mousePos;
     		// Bounds are not enforced in the editor, so designers can pan freely.
     		if(!calcs.constraintsEditorModeOn) {

@@ -72,16 +72,16 @@ public class constEditPanel : MonoBehaviour {
 		curveHeights.med.text = Mathf.RoundToInt(calcs.levelConstraintsArray[constrIndex].currentDistance).ToString();
 
 
-		curves.sliderTimeLength.value = (float)calcs.levelConstraintsArray[constrIndex].curveTimeLength;
+		curves.sliderTimeLength.value = calcs.levelConstraintsArray[constrIndex].curveTimeLength;
 		for(a=0; a<8; a++){
 			curves.curveSliders[(int)a].value = (float)getCurveValue((int)a, constrIndex);
 		}
 
 
 		specs.sliderPushForce.value = calcs.levelConstraintsArray[constrIndex].pushForce;
-		specs.sliderSafeStretch.value = (calcs.levelConstraintsArray[constrIndex].safeStretchFactor);
-		specs.sliderHpLoosing.value = (calcs.levelConstraintsArray[constrIndex].hpLoosing);
-		specs.sliderVisible.value = (float)calcs.levelConstraintsArray[constrIndex].active;
+		specs.sliderSafeStretch.value = calcs.levelConstraintsArray[constrIndex].safeStretchFactor;
+		specs.sliderHpLoosing.value = calcs.levelConstraintsArray[constrIndex].hpLoosing;
+		specs.sliderVisible.value = calcs.levelConstraintsArray[constrIndex].active;
 
 		slidersToText();
 	}
@@ -105,7 +105,7 @@ public class constEditPanel : MonoBehaviour {
 		}
 
 		// An index outside 0..7 yields 0.
-		return (uint)0;
+		return 0;
 	}
 
 	public void saveConstraintData(int constrIndex) {
@@ -125,8 +125,8 @@ public class constEditPanel : MonoBehaviour {
 		calcs.levelConstraintsArray[constrIndex].lengthCurve4 = (uint)(Mathf.RoundToInt(curves.curveSliders[6].value)<<16 | Mathf.RoundToInt(curves.curveSliders[7].value));
 
 		calcs.levelConstraintsArray[constrIndex].pushForce = specs.sliderPushForce.value;
-		calcs.levelConstraintsArray[constrIndex].safeStretchFactor = (specs.sliderSafeStretch.value);
-		calcs.levelConstraintsArray[constrIndex].hpLoosing = (specs.sliderHpLoosing.value);
+		calcs.levelConstraintsArray[constrIndex].safeStretchFactor = specs.sliderSafeStretch.value;
+		calcs.levelConstraintsArray[constrIndex].hpLoosing = specs.sliderHpLoosing.value;
 		calcs.levelConstraintsArray[constrIndex].active = (uint)Mathf.RoundToInt(specs.sliderVisible.value);
 	}
 
@@ -143,7 +143,7 @@ public class constEditPanel : MonoBehaviour {
 		// Maps the current length onto 0..65536 between the bottom and top heights. With bottom
 		// 80, top 120 and length 100, the result is 20 / (40/65536) = 32768.
 		valuuu = (uint)Mathf.RoundToInt((constrLength - botHeight) / ((topHeight-botHeight)/65536.0f));
-		curves.curveSliders[0].value = (float)valuuu;
+		curves.curveSliders[0].value = valuuu;
 
 		slidersToText();
 	}

@@ -54,7 +54,7 @@ weaponsList[0].go=GameObject.Find("inGameUI/playerUI/weaponsList/weaponSlot");
 for(int i=0;i<weaponsList.Length;i++)
 	{
 	// Cloning starts at i=1 because slot 0 is the template itself.
-	if (i>0) { weaponsList[i].go=Object.Instantiate(weaponsList[0].go) as GameObject;
+	if (i>0) { weaponsList[i].go=Object.Instantiate(weaponsList[0].go);
 			   weaponsList[i].go.transform.SetParent(weaponsList[0].go.transform.parent);
 			 }
 	weaponsList[i].image=weaponsList[i].go.transform.Find("weaponIcon").GetComponent<Image>();

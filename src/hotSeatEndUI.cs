@@ -53,7 +53,7 @@ playerEntries[0].score=GameObject.Find("hotSeatGameEnded/mainSheet/table/playerI
 playerEntries[0].gain=GameObject.Find("hotSeatGameEnded/mainSheet/table/playerInfo0/moneyGained/text").GetComponent<Text>();
 for(int i=1;i<playerEntries.Length;i++)
 	{
-	playerEntries[i].go=Object.Instantiate(playerEntries[0].go) as GameObject;
+	playerEntries[i].go=Object.Instantiate(playerEntries[0].go);
 	playerEntries[i].go.transform.SetParent(playerEntries[0].go.transform.parent);
 	playerEntries[i].won=playerEntries[i].go.transform.Find("isWinner").GetComponent<Text>();
 	playerEntries[i].name=playerEntries[i].go.transform.Find("name").GetComponent<Text>();

@@ -232,7 +232,7 @@ public class hotSeatStartUI : MonoBehaviour
 		for(int i=0; i<calcs.maxPlayers; i++)
 		{
 			//color set
-			Color tempColor=new Color((float)(playersInfo[i].colorSliderR.value/256), (float)(playersInfo[i].colorSliderG.value/256), (float)(playersInfo[i].colorSliderB.value/256), 1);
+			Color tempColor=new Color(playersInfo[i].colorSliderR.value/256, playersInfo[i].colorSliderG.value/256, playersInfo[i].colorSliderB.value/256, 1);
 			playersInfo[i].color.color=tempColor;
 		}
 	}
@@ -334,9 +334,9 @@ public class hotSeatStartUI : MonoBehaviour
 		{
 			// bodyColor packs RGB as 0xRRGGBB; shifting by 16 and taking the remainder of 256
 			// picks the red byte, so 0x1080FF gives 16.
-			playersInfo[i].colorSliderR.value=(((calcs.playerTankColors[i].bodyColor>>16)%256));
-			playersInfo[i].colorSliderG.value=(((calcs.playerTankColors[i].bodyColor>>8)%256));
-			playersInfo[i].colorSliderB.value=((calcs.playerTankColors[i].bodyColor%256));
+			playersInfo[i].colorSliderR.value=(calcs.playerTankColors[i].bodyColor>>16)%256;
+			playersInfo[i].colorSliderG.value=(calcs.playerTankColors[i].bodyColor>>8)%256;
+			playersInfo[i].colorSliderB.value=calcs.playerTankColors[i].bodyColor%256;
 		}
 	}
 	
@@ -354,7 +354,7 @@ public class hotSeatStartUI : MonoBehaviour
 		// Only active players get a colour; rows past the count keep their previous tank colour.
 		for(i=0; i<calcs.nHotSeatPlayers; i++)
 		{
-			Color tempBodyColor=new Color((float)(playersInfo[i].colorSliderR.value/256), (float)(playersInfo[i].colorSliderG.value/256), (float)(playersInfo[i].colorSliderB.value/256), 1);
+			Color tempBodyColor=new Color(playersInfo[i].colorSliderR.value/256, playersInfo[i].colorSliderG.value/256, playersInfo[i].colorSliderB.value/256, 1);
 			
 			calcs.setPlayerTankColor(i, tempBodyColor);
 		}

@@ -80,7 +80,7 @@ public class shopUI : MonoBehaviour {
             // Each pass clones the previous clone rather than the first row. This works because
             // every clone keeps the same child layout, and each clone is renamed before the path
             // lookups that follow depend on that name.
-            itemInstanceToClone                 = Instantiate(itemInstanceToClone) as GameObject;
+            itemInstanceToClone                 = Instantiate(itemInstanceToClone);
             itemInstanceToClone.transform.SetParent(weaponItemsParent.transform);
             itemInstanceToClone.name            = "weaponItem" + i.ToString();
 

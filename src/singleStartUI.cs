@@ -38,7 +38,7 @@ public class singleStartUI : MonoBehaviour {
         loadLevel[0].GetComponent<buttonIndexKeeper>().initAsLoadLevel(0);
         loadLevelText[0] = GameObject.Find("singleplayerStart/mainSheet/loadGamePanel/level0/text").GetComponent<Text>();
         for (int i = 1; i < loadLevel.Length; i++) {
-            GameObject referenceObject          = GameObject.Instantiate(loadLevel[0].gameObject) as GameObject;
+            GameObject referenceObject          = GameObject.Instantiate(loadLevel[0].gameObject);
             referenceObject.transform.SetParent(loadLevel[0].transform.parent);
             referenceObject.name                = "level" + i.ToString();
             loadLevel[i]                        = referenceObject.GetComponent<Button>();

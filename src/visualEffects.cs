@@ -12,7 +12,7 @@ public struct particleEmitters
 
 	public void initEmitter(GameObject psPrefab)
 	{
-		pGO = Object.Instantiate(psPrefab) as GameObject;
+		pGO = Object.Instantiate(psPrefab);
 		ps = pGO.GetComponent<ParticleSystem>();
 	}
 
@@ -211,7 +211,7 @@ public struct laserVisTimedLineObject
 	{
 		laserCluster = clusterRef;
 
-		laserObject = Object.Instantiate(laserPrefab) as GameObject;
+		laserObject = Object.Instantiate(laserPrefab);
 		lr = laserObject.GetComponent<LineRenderer>();
 
 		lr.sortingLayerName = "vfx";
