@@ -18,7 +18,7 @@ public class constEditPanel : MonoBehaviour {
 	/// calcs.editorLevelConstraintPanel.
 	/// </summary>
 	public void init(){
-		float c;
+		int c;
 		panelObject = gameObject;
         calcs.editorLevelConstraintPanel = this;
 
@@ -37,8 +37,8 @@ public class constEditPanel : MonoBehaviour {
 		curves.curveSliders = new Slider[8];
 		for(c=0; c<8; c++){
 			// The child objects are named curve1 to curve8, so the lookup uses c+1.
-			curves.curveSliders[(int)c] = panelObject.transform.Find("curvesPanel/curves/curve" + (c+1)).GetComponent<Slider>();
-			curves.curveSliders[(int)c].onValueChanged.AddListener(delegate {slidersToText(); });
+			curves.curveSliders[c] = panelObject.transform.Find("curvesPanel/curves/curve" + (c+1)).GetComponent<Slider>();
+			curves.curveSliders[c].onValueChanged.AddListener(delegate {slidersToText(); });
 		}
 
 		specs.pushForce = panelObject.transform.Find("specs/pushForce/pfText").GetComponent<Text>();
@@ -57,7 +57,7 @@ public class constEditPanel : MonoBehaviour {
 	}
 
 	public void loadConstraintData(int constrIndex) {
-		float a;
+		int a;
 
 		// The top slider must stay at least 2 above the current length and the bottom slider at
 		// least 2 below it. For a length of 100, top starts at 102 and bottom ends at 98.
@@ -74,7 +74,7 @@ public class constEditPanel : MonoBehaviour {
 
 		curves.sliderTimeLength.value = calcs.levelConstraintsArray[constrIndex].curveTimeLength;
 		for(a=0; a<8; a++){
-			curves.curveSliders[(int)a].value = (float)getCurveValue((int)a, constrIndex);
+			curves.curveSliders[a].value = getCurveValue(a, constrIndex);
 		}
 
 
@@ -134,7 +134,7 @@ public class constEditPanel : MonoBehaviour {
 	public void curveHeightSliderUpdated() {
 		int selected = calcs.selectedLevelConstraint;
 		float topHeight, botHeight, constrLength;
-		uint valuuu;
+		uint curveValue;
 
 		constrLength = calcs.levelConstraintsArray[selected].currentDistance;
 		botHeight = curveHeights.sliderBot.value;
@@ -142,8 +142,8 @@ public class constEditPanel : MonoBehaviour {
 
 		// Maps the current length onto 0..65536 between the bottom and top heights. With bottom
 		// 80, top 120 and length 100, the result is 20 / (40/65536) = 32768.
-		valuuu = (uint)Mathf.RoundToInt((constrLength - botHeight) / ((topHeight-botHeight)/65536.0f));
-		curves.curveSliders[0].value = valuuu;
+		curveValue = (uint)Mathf.RoundToInt((constrLength - botHeight) / ((topHeight-botHeight)/65536.0f));
+		curves.curveSliders[0].value = curveValue;
 
 		slidersToText();
 	}
@@ -184,23 +184,23 @@ public class constEditPanel : MonoBehaviour {
 	}
 
 	public void makeConstraintLonger() {
-		float a;
+		int a;
 		if(calcs.selectedLevelConstraint < 0) {
 			return;
 		}
 		for(a=0; a<8; a++){
 			// The slider's own range clamps each step of 200.
-			curves.curveSliders[(int)a].value += 200;
+			curves.curveSliders[a].value += 200;
 		}
 	}
 
 	public void makeConstraintShorter() {
-		float a;
+		int a;
 		if(calcs.selectedLevelConstraint < 0) {
 			return;
 		}
 		for(a=0; a<8; a++){
-			curves.curveSliders[(int)a].value -= 200;
+			curves.curveSliders[a].value -= 200;
 		}
 	}
 

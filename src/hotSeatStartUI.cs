@@ -206,23 +206,23 @@ public class hotSeatStartUI : MonoBehaviour
 	public static void nCoinsSliderValueChanged()
 	{
 		// Slider value 4 gives 40 starting coins.
-		int tempVar=10*(int)nCoinsSlider.value;
-		nCoinsValueText.text=tempVar.ToString();
-		calcs.hotSeatCoinsStart=tempVar;
+		int coins=10*(int)nCoinsSlider.value;
+		nCoinsValueText.text=coins.ToString();
+		calcs.hotSeatCoinsStart=coins;
 	}
 //----------------------
 	public static void nCoinsWinSliderValueChanged()
 	{
-		int tempVar=10*(int)nCoinsWinSlider.value;
-		nCoinsWinValueText.text=tempVar.ToString();
-		calcs.hotSeatCoinsAddWinner=tempVar;
+		int coins=10*(int)nCoinsWinSlider.value;
+		nCoinsWinValueText.text=coins.ToString();
+		calcs.hotSeatCoinsAddWinner=coins;
 	}
 //----------------------
 	public static void nCoinsLoseSliderValueChanged()
 	{
-		int tempVar=10*(int)nCoinsLoseSlider.value;
-		nCoinsLoseValueText.text=tempVar.ToString();
-		calcs.hotSeatCoinsAdd=tempVar;
+		int coins=10*(int)nCoinsLoseSlider.value;
+		nCoinsLoseValueText.text=coins.ToString();
+		calcs.hotSeatCoinsAdd=coins;
 	}
 //----------------------
 	public static void playerColorChanged()
@@ -232,8 +232,7 @@ public class hotSeatStartUI : MonoBehaviour
 		for(int i=0; i<calcs.maxPlayers; i++)
 		{
 			//color set
-			Color tempColor=new Color(playersInfo[i].colorSliderR.value/256, playersInfo[i].colorSliderG.value/256, playersInfo[i].colorSliderB.value/256, 1);
-			playersInfo[i].color.color=tempColor;
+			playersInfo[i].color.color=new Color(playersInfo[i].colorSliderR.value/256, playersInfo[i].colorSliderG.value/256, playersInfo[i].colorSliderB.value/256, 1);
 		}
 	}
 //----------------------
@@ -354,9 +353,7 @@ public class hotSeatStartUI : MonoBehaviour
 		// Only active players get a colour; rows past the count keep their previous tank colour.
 		for(i=0; i<calcs.nHotSeatPlayers; i++)
 		{
-			Color tempBodyColor=new Color(playersInfo[i].colorSliderR.value/256, playersInfo[i].colorSliderG.value/256, playersInfo[i].colorSliderB.value/256, 1);
-			
-			calcs.setPlayerTankColor(i, tempBodyColor);
+			calcs.setPlayerTankColor(i, new Color(playersInfo[i].colorSliderR.value/256, playersInfo[i].colorSliderG.value/256, playersInfo[i].colorSliderB.value/256, 1));
 		}
 	}
 	

@@ -12,7 +12,7 @@ public class shopBuySellButton : MonoBehaviour
 	/// per click.
 	/// </summary>
 	Button button;
-	int i;
+	int itemIndex;
 	void setButtonRef()
 	{
 		button = GetComponent<Button>();
@@ -20,7 +20,7 @@ public class shopBuySellButton : MonoBehaviour
 //===
 	public void initWeaponBuy(int n)
 	{
-		i = n;
+		itemIndex = n;
 		setButtonRef();
 		button.onClick.AddListener(() => weaponBuyPressed()); 
 	}
@@ -29,24 +29,24 @@ public class shopBuySellButton : MonoBehaviour
 	{
 		// Buying plays the buyWeapon sound first; selling plays nothing here.
 		soundEffects.playSoundByIndex((int)clipNames.buyWeapon);
-		shopUI.weaponBuyPressed(i);
+		shopUI.weaponBuyPressed(itemIndex);
 	}
 //===
 	public void initWeaponSell(int n)
 	{
-		i = n;
+		itemIndex = n;
 		setButtonRef();
 		button.onClick.AddListener(() => weaponSellPressed()); 
 	}
 //===
 	public void weaponSellPressed()
 	{
-		shopUI.weaponSellPressed(i);
+		shopUI.weaponSellPressed(itemIndex);
 	}
 //===
 	public void initUpgradeBuy(int n)
 	{
-		i = n;
+		itemIndex = n;
 		setButtonRef();
 		button.onClick.AddListener(() => upgradeBuyPressed()); 
 	}
@@ -54,18 +54,18 @@ public class shopBuySellButton : MonoBehaviour
 	public void upgradeBuyPressed()
 	{
 		soundEffects.playSoundByIndex((int)clipNames.buyWeapon);
-		shopUI.upgradeBuyPressed(i);
+		shopUI.upgradeBuyPressed(itemIndex);
 	}
 //===
 	public void initUpgradeSell(int n)
 	{
-		i = n;
+		itemIndex = n;
 		setButtonRef();
 		button.onClick.AddListener(() => upgradeSellPressed()); 
 	}
 //===
 	public void upgradeSellPressed()
 	{
-		shopUI.upgradeSellPressed(i);
+		shopUI.upgradeSellPressed(itemIndex);
 	}
 }

@@ -38,13 +38,13 @@ public class singleStartUI : MonoBehaviour {
         loadLevel[0].GetComponent<buttonIndexKeeper>().initAsLoadLevel(0);
         loadLevelText[0] = GameObject.Find("singleplayerStart/mainSheet/loadGamePanel/level0/text").GetComponent<Text>();
         for (int i = 1; i < loadLevel.Length; i++) {
-            GameObject referenceObject          = GameObject.Instantiate(loadLevel[0].gameObject);
-            referenceObject.transform.SetParent(loadLevel[0].transform.parent);
-            referenceObject.name                = "level" + i.ToString();
-            loadLevel[i]                        = referenceObject.GetComponent<Button>();
+            GameObject levelButtonClone         = GameObject.Instantiate(loadLevel[0].gameObject);
+            levelButtonClone.transform.SetParent(loadLevel[0].transform.parent);
+            levelButtonClone.name               = "level" + i.ToString();
+            loadLevel[i]                        = levelButtonClone.GetComponent<Button>();
             loadLevel[i].GetComponent<buttonIndexKeeper>().initAsLoadLevel(i);
             // Assumes the label is the first child of the cloned button, matching level0's layout.
-            loadLevelText[i]                    = referenceObject.transform.GetChild(0).GetComponent<Text>();
+            loadLevelText[i]                    = levelButtonClone.transform.GetChild(0).GetComponent<Text>();
         }
 
         loadLevelCaption = GameObject.Find("singleplayerStart/mainSheet/loadGamePanel/text").GetComponent<Text>();
