@@ -2,7 +2,6 @@ using UnityEngine;
 
 using static emitterNames;
 using static effectNames;
-using static visEffects;
 
 //Main class for all the visual effects in the game
 //Can emit particles, visualize lasers and keeps track of any time-dependent parts
