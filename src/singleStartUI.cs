@@ -64,7 +64,7 @@ public class singleStartUI : MonoBehaviour {
                 loadLevel[i].interactable = true;
                 // Level names are consecutive strings starting at index 44, one per campaign
                 // level.
-                loadLevelText[i].text = gameStrings.getString((int)stringNames.singleBeforeLevelLevel1Caption + i);
+                loadLevelText[i].text = gameStrings.getString(gameStrings.getLevelCaptionIndex(i));
                 loadLevelText[i].color = new Color(220f/256f, 220f/256f, 220f/256f, 1f);
             } else {
                 loadLevel[i].interactable = false;
